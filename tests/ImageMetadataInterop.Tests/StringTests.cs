@@ -1,0 +1,84 @@
+using System.Runtime.InteropServices;
+using Xunit;
+
+public unsafe class StringTests
+{
+    static void NewNarrow(std.dq* s)
+    {
+        Module1.ConstructNarrowPairDefault((std.gp*)s, default);
+        Module1.ccq(s);
+    }
+
+    static void Destroy(std.dq* s)
+    {
+        Module1.ccp(s);
+        Module1.DestroyNarrowStringPair((std.gp*)s);
+    }
+
+    static ulong Capacity(void* s) => *(ulong*)((byte*)s + 24);
+
+    static void Assign(std.dq* s, string text)
+    {
+        var bytes = Marshal.StringToHGlobalAnsi(text);
+        Module1.AssignNarrowString(s, (sbyte*)bytes);
+        Marshal.FreeHGlobal(bytes);
+    }
+
+    [Fact]
+    public void NarrowStringsHoldShortTextInlineAndLongTextOnTheHeap()
+    {
+        std.dq s, t;
+        NewNarrow(&s);
+        Assign(&s, "abc");
+        Assert.Equal((long)&s, (long)Module1.StringCStr(&s));
+        Assert.Equal("abc", Module1.ToClrString(&s));
+
+        Module1.ResizeNarrowString(&s, 5, (sbyte)'x');
+        Assert.Equal("abcxx", Module1.ToClrString(&s));
+        Module1.ResizeNarrowString(&s, 2, (sbyte)'x');
+        Assert.Equal("ab", Module1.ToClrString(&s));
+        Assert.Equal(2UL, Module1.cbc(&s));
+
+        string forty = new string('q', 39) + "!";
+        Assign(&s, forty);
+        Assert.NotEqual((long)&s, (long)Module1.NarrowStringPtr((std.gt*)&s));
+        Assert.Equal(47UL, Capacity(&s));
+        Assert.Equal(forty, Module1.ToClrString(&s));
+
+        NewNarrow(&t);
+        Assign(&t, "old");
+        Module1.MoveAssignNarrowString(&t, &s, default);
+        Assert.Equal(forty, Module1.ToClrString(&t));
+        Assert.Equal("", Module1.ToClrString(&s));
+        Assert.Equal(0UL, Module1.cbc(&s));
+        Assert.Equal(15UL, Capacity(&s));
+
+        Destroy(&t);
+        Assert.Equal(15UL, Capacity(&t));
+        Assert.Equal("", Module1.ToClrString(&t));
+        Destroy(&s);
+    }
+
+    [Fact]
+    public void NarrowStringsGrowByHalfAgainAndOverlappingTextIsKept()
+    {
+        std.dq s;
+        NewNarrow(&s);
+        Assign(&s, "0123456789abcde");
+        Assert.Equal(15UL, Capacity(&s));
+        Module1.ResizeNarrowString(&s, 16, (sbyte)'f');
+        Assert.Equal(31UL, Capacity(&s));
+        Assert.Equal("0123456789abcdef", Module1.ToClrString(&s));
+        Module1.ResizeNarrowString(&s, 40, (sbyte)'-');
+        Assert.Equal(47UL, Capacity(&s));
+        Module1.ResizeNarrowString(&s, 48, (sbyte)'+');
+        Assert.Equal(70UL, Capacity(&s));
+        Assert.Equal("0123456789abcdef" + new string('-', 24) + new string('+', 8), Module1.ToClrString(&s));
+
+        // The source may be the string's own text.
+        Module1.ccs(&s, Module1.StringCStr(&s) + 10, 6);
+        Assert.Equal("abcdef", Module1.ToClrString(&s));
+        Assert.Equal(70UL, Capacity(&s));
+        Destroy(&s);
+    }
+}
