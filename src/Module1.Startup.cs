@@ -47,6 +47,24 @@ internal partial class Module1
     internal static ulong bvh;
 
     /// <summary>
+    /// C++/CLI runs the load from the module's constructor; here the type's constructor does the
+    /// same, the first time Module1 is used.
+    /// </summary>
+    static unsafe Module1()
+    {
+        c.LanguageSupport languageSupport;
+        AllocateLanguageSupport(&languageSupport);
+        try
+        {
+            InitializeModule(&languageSupport);
+        }
+        finally
+        {
+            FreeLanguageSupport(&languageSupport);
+        }
+    }
+
+    /// <summary>
     /// Whether the module has per-process initialisers to run. Its native side lives in the
     /// stand-in libraries, which start themselves, so it has none.
     /// </summary>

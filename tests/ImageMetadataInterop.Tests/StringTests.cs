@@ -9,6 +9,12 @@ public unsafe class StringTests
         Module1.ccq(s);
     }
 
+    static void NewWide(std.dr* s)
+    {
+        Module1.ConstructWidePairDefault((std.go*)s, default);
+        Module1.cci(s);
+    }
+
     static void Destroy(std.dq* s)
     {
         Module1.ccp(s);
@@ -80,5 +86,36 @@ public unsafe class StringTests
         Assert.Equal("abcdef", Module1.ToClrString(&s));
         Assert.Equal(70UL, Capacity(&s));
         Destroy(&s);
+    }
+
+    [Fact]
+    public void WideStringsHoldUtf16Text()
+    {
+        std.dr s, t;
+        NewWide(&s);
+        fixed (char* text = "Größe")
+            Module1.AssignWideString(&s, text);
+        Assert.Equal((long)&s, (long)Module1.WideStringPtr((std.gs*)&s));
+        Assert.Equal("Größe", new string(Module1.WideStringPtr((std.gs*)&s)));
+
+        fixed (char* text = "Bildunterschrift")
+            Module1.AssignWideString(&s, text);
+        char* heap = Module1.WideStringPtr((std.gs*)&s);
+        Assert.NotEqual((long)&s, (long)heap);
+        Assert.Equal(23UL, Capacity(&s));
+        Assert.Equal("Bildunterschrift", new string(heap));
+
+        NewWide(&t);
+        Module1.TakeWideStringContents(&t, &s);
+        Assert.Equal((long)heap, (long)Module1.WideStringPtr((std.gs*)&t));
+        Assert.Equal("", new string(Module1.WideStringPtr((std.gs*)&s)));
+        Assert.Equal(7UL, Capacity(&s));
+
+        char* copy = Module1.DuplicateWideString(heap);
+        Assert.Equal("Bildunterschrift", new string(copy));
+        Assert.Equal('\0', copy[16]);
+        Assert.NotEqual((long)heap, (long)copy);
+        Module1.DeleteArray(copy);
+        Module1.DeallocateWideChars(null, heap, Capacity(&t) + 1);
     }
 }

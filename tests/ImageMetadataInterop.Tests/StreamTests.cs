@@ -1,0 +1,64 @@
+using System.Runtime.InteropServices;
+using System.Text;
+using Xunit;
+
+public unsafe class StreamTests
+{
+    // The basic_ios of an ostream lies at the offset that the second int of its virtual-base table
+    // gives; the runtime stand-in keeps state, flags and width at the start of it.
+    static std.ft* Ios(std.ee* os) => (std.ft*)((byte*)os + *((int*)*(long*)os + 1));
+
+    static string Write(string text, int size, long width, bool left, out std.ft ios)
+    {
+        var buffer = stackalloc sbyte[size];
+        std.gb sb;
+        std.ee os;
+        Module1.ConstructStreambuf(&sb);
+        Module1.StreambufSetp(&sb, buffer, buffer, buffer + size);
+        Module1.ConstructOstream(&os, &sb, false, 1);
+        std.ios_base* iosBase = (std.ios_base*)Ios(&os);
+        Module1.IosBasePrecision(iosBase, width);
+        if (left)
+            *((int*)iosBase + 1) |= 0x40;
+
+        std.dq s;
+        Module1.ConstructNarrowPairDefault((std.gp*)&s, default);
+        Module1.ccq(&s);
+        var bytes = Marshal.StringToHGlobalAnsi(text);
+        Module1.AssignNarrowString(&s, (sbyte*)bytes);
+        Marshal.FreeHGlobal(bytes);
+
+        Assert.True(Module1.WriteString(&os, &s) == &os);
+        ios = *Ios(&os);
+        Module1.ccp(&s);
+        string result = new string(buffer, 0, size, Encoding.ASCII).TrimEnd('\0');
+        Module1.DestroyOstream(&os);
+        Module1.DestroyStreambuf(&sb);
+        return result;
+    }
+
+    [Fact]
+    public void StringsAreWrittenToTheStreamPaddedToItsWidth()
+    {
+        Assert.Equal("abc", Write("abc", 16, 0, false, out std.ft ios));
+        Assert.True(Module1.IosBaseTest1((std.ios_base*)&ios));
+
+        Assert.Equal("     abc", Write("abc", 16, 8, false, out ios));
+        Assert.Equal(0, Module1.IosBasePrecision((std.ios_base*)&ios));
+        Assert.True(Module1.IosBaseTest1((std.ios_base*)&ios));
+
+        Assert.Equal("abc     ", Write("abc", 16, 8, true, out ios));
+        Assert.Equal("abcdef", Write("abcdef", 16, 4, false, out ios));
+    }
+
+    [Fact]
+    public void AFullBufferMakesTheStreamBad()
+    {
+        Assert.Equal("ab", Write("abc", 2, 0, false, out std.ft ios));
+        Assert.False(Module1.IosBaseTest1((std.ios_base*)&ios));
+
+        Assert.Equal("  ", Write("abc", 2, 6, false, out ios));
+        Assert.False(Module1.IosBaseTest1((std.ios_base*)&ios));
+        Assert.Equal(0, Module1.IosBasePrecision((std.ios_base*)&ios));
+    }
+}
