@@ -384,6 +384,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe Exiv2.IptcKey* ConstructIptcKey(Exiv2.IptcKey* __this, std.dq* s);
 
+    [DllImport("exiv2stub", EntryPoint = "OpenImage", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.eg* OpenImage(std.eg* __this, byte* buf, int size);
@@ -426,34 +427,42 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.OpaqueWord8A* FloatToRational(std.OpaqueWord8A* __this, float number);
 
+    [DllImport("exiv2stub", EntryPoint = "DoubleToBytes", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int DoubleToBytes(byte* buf, double t, Exiv2.ByteOrder byteOrder);
 
+    [DllImport("exiv2stub", EntryPoint = "FloatToBytes", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int FloatToBytes(byte* buf, float t, Exiv2.ByteOrder byteOrder);
 
+    [DllImport("exiv2stub", EntryPoint = "WordAToBytes", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int WordAToBytes(byte* buf, std.OpaqueWord8A t, Exiv2.ByteOrder byteOrder);
 
+    [DllImport("exiv2stub", EntryPoint = "WordBToBytes", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int WordBToBytes(byte* buf, std.OpaqueWord8B t, Exiv2.ByteOrder byteOrder);
 
+    [DllImport("exiv2stub", EntryPoint = "GetDouble", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double GetDouble(byte* p0, Exiv2.ByteOrder p1);
 
+    [DllImport("exiv2stub", EntryPoint = "GetFloat", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe float GetFloat(byte* p0, Exiv2.ByteOrder p1);
 
+    [DllImport("exiv2stub", EntryPoint = "GetWordA", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.OpaqueWord8A* GetWordA(std.OpaqueWord8A* R_0, byte* buf, Exiv2.ByteOrder byteOrder);
 
+    [DllImport("exiv2stub", EntryPoint = "GetWordB", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.OpaqueWord8B* GetWordB(std.OpaqueWord8B* R_0, byte* buf, Exiv2.ByteOrder byteOrder);
@@ -647,34 +656,42 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int WideCharToMultiByte(uint CodePage, uint dwFlags, char* WideCharStr, int cchWideChar, sbyte* MultiByteStr, int cbMultiByte, sbyte* _DefaultChar, int* _Useddef);
 
+    [DllImport("exiv2stub", EntryPoint = "LongToBytes", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int LongToBytes(byte* buf, int t, Exiv2.ByteOrder byteOrder);
 
+    [DllImport("exiv2stub", EntryPoint = "ShortToBytes", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int ShortToBytes(byte* buf, short t, Exiv2.ByteOrder byteOrder);
 
+    [DllImport("exiv2stub", EntryPoint = "ULongToBytes", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int ULongToBytes(byte* buf, uint t, Exiv2.ByteOrder byteOrder);
 
+    [DllImport("exiv2stub", EntryPoint = "UShortToBytes", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int UShortToBytes(byte* buf, ushort t, Exiv2.ByteOrder byteOrder);
 
+    [DllImport("exiv2stub", EntryPoint = "GetLong", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int GetLong(byte* p0, Exiv2.ByteOrder p1);
 
+    [DllImport("exiv2stub", EntryPoint = "GetShort", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe short GetShort(byte* p0, Exiv2.ByteOrder p1);
 
+    [DllImport("exiv2stub", EntryPoint = "GetULong", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint GetULong(byte* p0, Exiv2.ByteOrder p1);
 
+    [DllImport("exiv2stub", EntryPoint = "GetUShort", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ushort GetUShort(byte* p0, Exiv2.ByteOrder p1);
