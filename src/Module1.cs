@@ -541,6 +541,11 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
 
+    [DllImport("msvcstub", EntryPoint = "__ExceptionPtrAssign", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void __ExceptionPtrAssign(void* p0, void* p1);
+
     [DllImport("msvcstub", EntryPoint = "__ExceptionPtrDestroy", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -766,7 +771,7 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe std.exception_ptr* AssignExceptionPtr(std.exception_ptr* __this, std.exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)__this, (void*)_Rhs);
+        __ExceptionPtrAssign((void*)__this, (void*)_Rhs);
         return __this;
     }
 

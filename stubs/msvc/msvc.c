@@ -126,6 +126,14 @@ EXPORT void __ExceptionPtrDestroy(exception_ptr *ptr)
     }
 }
 
+/* Assigns *src to *dest: dest shares src's object and lets go of the one it held. */
+EXPORT void __ExceptionPtrAssign(exception_ptr *dest, const exception_ptr *src)
+{
+    exception_ptr held = *dest;
+    __ExceptionPtrCopy(dest, src);
+    __ExceptionPtrDestroy(&held);
+}
+
 /* Streams. */
 enum { goodbit = 0, eofbit = 1, failbit = 2, badbit = 4, statmask = 0x17 };
 enum { skipws = 0x1, unitbuf = 0x2, dec = 0x200 };

@@ -48,6 +48,18 @@ public unsafe class ExceptionTests
         Assert.Equal(2, *uses);
         Module1.DestroyExceptionPtr((std.exception_ptr*)target);
         Assert.Equal(1, *uses);
+
+        // Assigning over a target that holds another exception releases that one.
+        long* heldUses = (long*)Module1.@new(8);
+        *heldUses = 2;
+        var held = stackalloc long[2] { (long)Module1.@new(16), (long)heldUses };
+        target[0] = held[0];
+        target[1] = held[1];
+        Module1.AssignExceptionPtr((std.exception_ptr*)target, (std.exception_ptr*)source);
+        Assert.Equal(1, *heldUses);
+        Assert.Equal(2, *uses);
+        Module1.DestroyExceptionPtr((std.exception_ptr*)held);
+        Module1.DestroyExceptionPtr((std.exception_ptr*)target);
         Module1.DestroyExceptionPtr((std.exception_ptr*)source);
     }
 }
