@@ -10,23 +10,23 @@ internal partial class Module1
 {
     // The number of loaded domains.
     [FixedAddressValueType]
-    internal static int bsz;
+    internal static int loadedDomainCount;
 
     // The per-process initialisation is done.
     [FixedAddressValueType]
-    internal static bool bsy;
+    internal static bool isProcessInitialized;
 
     // The native initialisation is done.
     [FixedAddressValueType]
-    internal static bool bte;
+    internal static bool isNativeInitialized;
 
     // The native start-up was run by this module.
     [FixedAddressValueType]
-    internal static bool btb;
+    internal static bool isNativeStartedByModule;
 
     // The default domain entered initialisation, so it needs uninitialisation.
     [FixedAddressValueType]
-    internal static bool bsw;
+    internal static bool needsUninitialization;
 
     [FixedAddressValueType]
     internal static __scrt_native_startup_state __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
@@ -38,13 +38,13 @@ internal partial class Module1
     // The process exit list: begin and end, both encoded, and its capacity in entries. The exit
     // lists are typed void* because Mono cannot load a pointer to a function pointer type.
     [FixedAddressValueType]
-    internal static unsafe void* bvg;
+    internal static unsafe void* __onexitbegin_m;
 
     [FixedAddressValueType]
-    internal static unsafe void* bvk;
+    internal static unsafe void* __onexitend_m;
 
     [FixedAddressValueType]
-    internal static ulong bvh;
+    internal static ulong __exit_list_size;
 
     /// <summary>
     /// C++/CLI runs the load from the module's constructor; here the type's constructor does the
@@ -69,16 +69,16 @@ internal partial class Module1
     /// stand-in libraries, which start themselves, so it has none.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool dne()
+    internal static bool HasProcessInitializers()
     {
         return false;
     }
 
     /// <summary>
-    /// Whether the module has native initialisers to run: none, as for dne.
+    /// Whether the module has native initialisers to run: none, as for HasProcessInitializers.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool dnf()
+    internal static bool HasNativeInitializers()
     {
         return false;
     }
@@ -89,39 +89,39 @@ internal partial class Module1
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void dnw(c.LanguageSupport* instanceValue)
+    internal static unsafe void RunLoadSequence(c.LanguageSupport* instanceValue)
     {
         GcHandleBox* box = (GcHandleBox*)instanceValue;
 
-        isInitialized = AppDomain.CurrentDomain.IsDefaultAppDomain();
-        if (isInitialized)
+        isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
+        if (isDefaultDomain)
         {
-            bsw = true;
+            needsUninitialization = true;
         }
 
         SetLoadErrorMessage(box, "The C++ module failed to load during vtable initialization.\n");
-        startupProgress = c.Progress.Started;
-        startupProgress = c.Progress.Finished;
+        vtablesProgress = c.Progress.Started;
+        vtablesProgress = c.Progress.Finished;
 
-        if (isInitialized)
+        if (isDefaultDomain)
         {
             SetLoadErrorMessage(box, "The C++ module failed to load during native initialization.\n");
-            initProgress = c.Progress.Started;
-            bte = true;
+            nativeProgress = c.Progress.Started;
+            isNativeInitialized = true;
             if (__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
             {
                 __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
-                btb = true;
+                isNativeStartedByModule = true;
                 __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
             }
 
-            initProgress = c.Progress.Finished;
+            nativeProgress = c.Progress.Finished;
 
             SetLoadErrorMessage(box, "The C++ module failed to load during process initialization.\n");
-            unloadProgress = c.Progress.Started;
+            processProgress = c.Progress.Started;
             _initatexit_m();
-            bsy = true;
-            unloadProgress = c.Progress.Finished;
+            isProcessInitialized = true;
+            processProgress = c.Progress.Finished;
         }
         else if (IsManagedCodeAllowed())
         {
@@ -129,9 +129,9 @@ internal partial class Module1
         }
 
         SetLoadErrorMessage(box, "The C++ module failed to load during appdomain initialization.\n");
-        shutdownProgress = c.Progress.Started;
+        appDomainProgress = c.Progress.Started;
         _initatexit_app_domain();
-        shutdownProgress = c.Progress.Finished;
+        appDomainProgress = c.Progress.Finished;
 
         activeDomainCount = 1;
         RegisterUnloadEvents(instanceValue);
@@ -142,7 +142,7 @@ internal partial class Module1
     /// the cookie is ignored, so it is made from here.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe void dni()
+    internal static unsafe void KeepDefaultDomainAlive()
     {
         KeepAliveCookie(null);
     }
@@ -151,7 +151,7 @@ internal partial class Module1
     /// Uninitialises the default domain when it went through initialisation.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe void dnz()
+    internal static unsafe void UninitializeDefaultDomain()
     {
         if (IsNativeStartupComplete())
         {
@@ -165,13 +165,13 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void _exit_callback()
     {
-        if (bvh == 0)
+        if (__exit_list_size == 0)
         {
             return;
         }
 
-        void* begin = DecodePointer(bvg);
-        RunExitList((void**)begin, (void**)DecodePointer(bvk));
+        void* begin = DecodePointer(__onexitbegin_m);
+        RunExitList((void**)begin, (void**)DecodePointer(__onexitend_m));
         Marshal.FreeHGlobal((IntPtr)begin);
         ExitLockState();
     }
@@ -229,7 +229,7 @@ internal partial class Module1
     /// Stores a GC handle to the object in storedHandle.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe void dom(object value)
+    internal static unsafe void AllocateStoredHandle(object value)
     {
         storedHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
@@ -238,7 +238,7 @@ internal partial class Module1
     /// The stored object, or null when there is none.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe object don()
+    internal static unsafe object GetStoredTarget()
     {
         return storedHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(storedHandle)).Target;
     }
@@ -247,7 +247,7 @@ internal partial class Module1
     /// Frees the stored handle and clears the slot.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe void doo()
+    internal static unsafe void FreeStoredHandle()
     {
         GCHandle.FromIntPtr(new IntPtr(storedHandle)).Free();
         storedHandle = null;

@@ -11,17 +11,17 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static int exitGuard;
     [FixedAddressValueType]
-    internal static c.Progress initProgress;
+    internal static c.Progress nativeProgress;
     [FixedAddressValueType]
-    internal static c.Progress shutdownProgress;
+    internal static c.Progress appDomainProgress;
     [FixedAddressValueType]
     internal static int activeDomainCount;
     [FixedAddressValueType]
-    internal static bool isInitialized;
+    internal static bool isDefaultDomain;
     [FixedAddressValueType]
-    internal static c.Progress startupProgress;
+    internal static c.Progress vtablesProgress;
     [FixedAddressValueType]
-    internal static c.Progress unloadProgress;
+    internal static c.Progress processProgress;
     [FixedAddressValueType]
     internal static unsafe void* __onexitend_app_domain;
     [FixedAddressValueType]
@@ -4346,20 +4346,21 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Managed code may run when dne holds and bsy is clear, or when dnf holds, bte is clear and
-    /// native startup has not begun.
+    /// Managed code may run when HasProcessInitializers holds and isProcessInitialized is clear, or
+    /// when HasNativeInitializers holds, isNativeInitialized is clear and native startup has not
+    /// begun.
     /// </summary>
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsManagedCodeAllowed()
     {
-        return dne() && !bsy || dnf() && !bte && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
+        return HasProcessInitializers() && !isProcessInitialized || HasNativeInitializers() && !isNativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNativeStartupComplete()
     {
-        return bsw;
+        return needsUninitialization;
     }
 
     internal static void ResetActiveDomainCount()
@@ -4372,40 +4373,40 @@ internal partial class Module1
         exitGuard = 0;
     }
 
-    internal static void ResetInitialized()
+    internal static void ResetIsDefaultDomain()
     {
-        isInitialized = false;
+        isDefaultDomain = false;
     }
 
-    internal static void ResetStartupProgress()
+    internal static void ResetVtablesProgress()
     {
-        startupProgress = c.Progress.Idle;
+        vtablesProgress = c.Progress.Idle;
     }
 
-    internal static void ResetInitProgress()
+    internal static void ResetNativeProgress()
     {
-        initProgress = c.Progress.Idle;
+        nativeProgress = c.Progress.Idle;
     }
 
-    internal static void ResetUnloadProgress()
+    internal static void ResetProcessProgress()
     {
-        unloadProgress = c.Progress.Idle;
+        processProgress = c.Progress.Idle;
     }
 
-    internal static void ResetShutdownProgress()
+    internal static void ResetAppDomainProgress()
     {
-        shutdownProgress = c.Progress.Idle;
+        appDomainProgress = c.Progress.Idle;
     }
 
     /// <summary>
-    /// Stores the failure message for this stage before dni runs, so an exception thrown inside dni
-    /// is reported under it.
+    /// Stores the failure message for this stage before KeepDefaultDomainAlive runs, so an
+    /// exception thrown inside KeepDefaultDomainAlive is reported under it.
     /// </summary>
     [SecuritySafeCritical]
     internal static unsafe void InitializeDefaultAppDomain(c.LanguageSupport* instanceValue)
     {
         SetLoadErrorMessage((GcHandleBox*)instanceValue, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        dni();
+        KeepDefaultDomainAlive();
     }
 
     /// <summary>
@@ -4427,24 +4428,24 @@ internal partial class Module1
 
     /// <summary>
     /// Runs the registered exit callbacks, then clears the startup flags. The native runtime is
-    /// shut down with _cexit only when btb was set. The startup state is reset to uninitialized so
-    /// a later load starts again from the beginning.
+    /// shut down with _cexit only when isNativeStartedByModule was set. The startup state is reset
+    /// to uninitialized so a later load starts again from the beginning.
     /// </summary>
     [SecurityCritical]
     internal unsafe static int ExitCallbackHandler(void* cookie)
     {
         _exit_callback();
 
-        bsy = false;
+        isProcessInitialized = false;
 
-        if (btb)
+        if (isNativeStartedByModule)
         {
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            btb = false;
+            isNativeStartedByModule = false;
         }
 
-        bte = false;
+        isNativeInitialized = false;
 
         return 0;
     }
@@ -4462,20 +4463,20 @@ internal partial class Module1
         // only the first caller sees 0.
         if (activeDomainCount != 0 && Interlocked.Exchange(ref exitGuard, 1) == 0)
         {
-            bool isLastAppDomain = Interlocked.Decrement(ref bsz) == 0;
+            bool isLastAppDomain = Interlocked.Decrement(ref loadedDomainCount) == 0;
 
             RunAppExitCallback();
 
             if (isLastAppDomain)
             {
-                dnz();
+                UninitializeDefaultDomain();
             }
         }
     }
 
     /// <summary>
-    /// Undoes one count in bsz after a failed load and runs the exit callbacks. If cleanup itself
-    /// throws, both exceptions are reported together as a nested-exception error.
+    /// Undoes one count in loadedDomainCount after a failed load and runs the exit callbacks. If
+    /// cleanup itself throws, both exceptions are reported together as a nested-exception error.
     /// </summary>
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -4484,15 +4485,15 @@ internal partial class Module1
     {
         try
         {
-            // Only the caller that brings the count to zero runs dnz, so the final teardown
-            // happens once even when several domains unload.
-            bool isLastAppDomain = Interlocked.Decrement(ref bsz) == 0;
+            // Only the caller that brings the count to zero runs UninitializeDefaultDomain, so the
+            // final teardown happens once even when several domains unload.
+            bool isLastAppDomain = Interlocked.Decrement(ref loadedDomainCount) == 0;
 
             RunAppExitCallback();
 
             if (isLastAppDomain)
             {
-                dnz();
+                UninitializeDefaultDomain();
             }
         }
         catch (Exception nestedException)
@@ -4545,18 +4546,19 @@ internal partial class Module1
             }
             finally
             {
-                // Counts this load in bsz. ReleaseAndHandleFailure and OnAppDomainExit decrement
-                // it, and the caller that reaches zero runs dnz.
-                Interlocked.Increment(ref bsz);
+                // Counts this load in loadedDomainCount. ReleaseAndHandleFailure and
+                // OnAppDomainExit decrement it, and the caller that reaches zero runs
+                // UninitializeDefaultDomain.
+                Interlocked.Increment(ref loadedDomainCount);
                 isLastAppDomain = true;
             }
 
-            dnw(instanceValue);
+            RunLoadSequence(instanceValue);
         }
         catch (Exception ex)
         {
             // The count is only undone when it was actually raised. Otherwise a failure before the
-            // increment would drive bsz below its true value.
+            // increment would drive loadedDomainCount below its true value.
             if (isLastAppDomain)
             {
                 ReleaseAndHandleFailure(instanceValue, ex);
@@ -4652,14 +4654,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The handle slot is cleared before the new object is stored through dom.
+    /// The handle slot is cleared before the new object is stored through AllocateStoredHandle.
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
     internal unsafe static void SetStoredObject(object value)
     {
         storedHandle = null;
-        dom(value);
+        AllocateStoredHandle(value);
     }
 
     [SecurityCritical]
@@ -4667,7 +4669,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasStoredObject()
     {
-        return don() != null;
+        return GetStoredTarget() != null;
     }
 
     /// <summary>
@@ -4690,8 +4692,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Releases the shared object through doo when the outermost scope exits, that is, when the
-    /// depth falls back to 0.
+    /// Releases the shared object through FreeStoredHandle when the outermost scope exits, that is,
+    /// when the depth falls back to 0.
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
@@ -4701,7 +4703,7 @@ internal partial class Module1
 
         if (lockDepth == 0)
         {
-            doo();
+            FreeStoredHandle();
         }
     }
 
@@ -4709,14 +4711,14 @@ internal partial class Module1
     [SecurityCritical]
     internal static void EnterMonitor()
     {
-        Monitor.Enter(don());
+        Monitor.Enter(GetStoredTarget());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitMonitor()
     {
-        Monitor.Exit(don());
+        Monitor.Exit(GetStoredTarget());
     }
 
     /// <summary>
@@ -4788,10 +4790,10 @@ internal partial class Module1
             IntPtr p = Marshal.AllocHGlobal(8 * 32);
             // The stored list pointer is encoded with EncodePointer, so any reader has to call
             // DecodePointer before using it.
-            bvg = (delegate*<void>*) EncodePointer(p.ToPointer());
-            bvk = bvg;
+            __onexitbegin_m = (delegate*<void>*) EncodePointer(p.ToPointer());
+            __onexitend_m = __onexitbegin_m;
 
-            bvh = 0x20;
+            __exit_list_size = 0x20;
             return_value = 1;
         }
 

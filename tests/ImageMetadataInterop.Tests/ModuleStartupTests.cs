@@ -24,18 +24,19 @@ public unsafe class ModuleStartupTests
 
     static void AssertLoaded()
     {
-        Assert.Equal(1, Module1.bsz);
+        Assert.Equal(1, Module1.loadedDomainCount);
         Assert.Equal(1, Module1.activeDomainCount);
-        Assert.True(Module1.isInitialized);
-        Assert.Equal(c.Progress.Finished, Module1.startupProgress);
-        Assert.Equal(c.Progress.Finished, Module1.initProgress);
-        Assert.Equal(c.Progress.Finished, Module1.unloadProgress);
-        Assert.Equal(c.Progress.Finished, Module1.shutdownProgress);
-        Assert.True(Module1.bsw && Module1.bte && Module1.btb && Module1.bsy);
+        Assert.True(Module1.isDefaultDomain);
+        Assert.Equal(c.Progress.Finished, Module1.vtablesProgress);
+        Assert.Equal(c.Progress.Finished, Module1.nativeProgress);
+        Assert.Equal(c.Progress.Finished, Module1.processProgress);
+        Assert.Equal(c.Progress.Finished, Module1.appDomainProgress);
+        Assert.True(Module1.needsUninitialization && Module1.isNativeInitialized);
+        Assert.True(Module1.isNativeStartedByModule && Module1.isProcessInitialized);
         Assert.Equal(__scrt_native_startup_state.initialized, Module1.__scrt_current_native_startup_state);
-        Assert.Equal(32UL, Module1.bvh);
+        Assert.Equal(32UL, Module1.__exit_list_size);
         Assert.Equal(32UL, Module1.__exit_list_size_app_domain);
-        Assert.True(Module1.DecodePointer(Module1.bvg) != null);
+        Assert.True(Module1.DecodePointer(Module1.__onexitbegin_m) != null);
         Assert.True(Module1.DecodePointer(Module1.__onexitbegin_app_domain) != null);
         Assert.Contains(c.ModuleUninitializer._ModuleUninitializer.ToArray(), h => ((EventHandler)h).Method.Name == "OnAppDomainExit");
     }
@@ -50,7 +51,7 @@ public unsafe class ModuleStartupTests
     public void UnloadRunsEachExitEntryOnceLastFirstAndTheModuleLoadsAgain()
     {
         calls.Clear();
-        fixed (void** processEnd = &Module1.bvk)
+        fixed (void** processEnd = &Module1.__onexitend_m)
         {
             AddExit(processEnd, &First);
             AddExit(processEnd, &Second);
@@ -63,8 +64,8 @@ public unsafe class ModuleStartupTests
         Assert.Equal(new[] { "third", "second", "first" }, calls);
         Module1.OnAppDomainExit(null, EventArgs.Empty);
         Assert.Equal(3, calls.Count);
-        Assert.Equal(0, Module1.bsz);
-        Assert.False(Module1.bsy || Module1.bte || Module1.btb);
+        Assert.Equal(0, Module1.loadedDomainCount);
+        Assert.False(Module1.isProcessInitialized || Module1.isNativeInitialized || Module1.isNativeStartedByModule);
         Assert.Equal(__scrt_native_startup_state.uninitialized, Module1.__scrt_current_native_startup_state);
         Assert.False(Module1.HasStoredObject());
 
@@ -90,16 +91,16 @@ public unsafe class ModuleStartupTests
             Assert.False(Module1.TryEnterMonitor());
             Assert.Null(Module1.GetStoredObject());
             Module1.EnterLockScope();
-            object outer = Module1.don();
+            object outer = Module1.GetStoredTarget();
             Module1.EnterLockScope();
-            Assert.Same(outer, Module1.don());
+            Assert.Same(outer, Module1.GetStoredTarget());
             Module1.ExitLockScope();
-            Assert.Same(outer, Module1.don());
+            Assert.Same(outer, Module1.GetStoredTarget());
             Assert.True(Module1.TryEnterMonitor());
             Assert.True(Module1.TryExitMonitor());
             Assert.NotNull(Module1.GetStoredObject());
             Module1.ExitLockScope();
-            Assert.Null(Module1.don());
+            Assert.Null(Module1.GetStoredTarget());
             Assert.False(Module1.TryExitMonitor());
         }
         finally
