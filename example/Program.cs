@@ -28,11 +28,11 @@ internal static unsafe class Program
 
         std.dq text;
         Module1.ConstructNarrowPairDefault((std.gp*)&text, default);
-        Module1.ccq(&text);
+        Module1.TidyInitNarrowString(&text);
         IntPtr ansi = Marshal.StringToHGlobalAnsi("Exposure time 1/250 s");
         Module1.AssignNarrowString(&text, (sbyte*)ansi);
         Marshal.FreeHGlobal(ansi);
         Console.WriteLine("string: " + Module1.ToClrString(&text));
-        Module1.ccp(&text);
+        Module1.TidyDeallocateNarrowString(&text);
     }
 }

@@ -11,16 +11,16 @@ internal partial class Module1
     /// storage is freed and bought again at the grown capacity, then the elements are copied with
     /// memmove.
     /// </summary>
-    internal static unsafe void clm(std.im* __this, std.im* _Right)
+    internal static unsafe void DoubleVectorAssignRange(std.im* __this, std.im* _Right)
     {
         std.OpaqueBlock24D* _Vec = (std.OpaqueBlock24D*)__this;
         double** _My_data = (double**)__this;
         double* _First = *(double**)_Right;
         ulong _Newsize = (ulong)(((double**)_Right)[1] - _First);
-        if (_Newsize > crq(_Vec))
+        if (_Newsize > DoubleVectorCapacity(_Vec))
         {
             ulong _Newcapacity = DoubleVectorGrowCapacity(_Vec, _Newsize);
-            clp(_Vec);
+            DoubleVectorTidy(_Vec);
             double* _Newvec = AllocateDoubles(DoubleVectorGetAlloc(_Vec), _Newcapacity);
             _My_data[0] = _Newvec;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -35,7 +35,7 @@ internal partial class Module1
     /// new storage of the grown capacity, the old elements are moved in front of it and the old
     /// storage is freed, so a value that lives in the old storage is still read before it goes.
     /// </summary>
-    internal static unsafe void cjf(std.OpaqueBlock24D* __this, double* _Val)
+    internal static unsafe void DoubleVectorEmplaceBackMove(std.OpaqueBlock24D* __this, double* _Val)
     {
         double** _My_data = (double**)__this;
         if (_My_data[1] != _My_data[2])
@@ -50,7 +50,7 @@ internal partial class Module1
         double* _Newvec = AllocateDoubles(DoubleVectorGetAlloc(__this), _Newcapacity);
         ConstructDoubleA(DoubleVectorGetAlloc(__this), _Newvec + _Oldsize, _Val);
         DoubleVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-        clp(__this);
+        DoubleVectorTidy(__this);
         _My_data[0] = _Newvec;
         _My_data[1] = _Newvec + _Oldsize + 1;
         _My_data[2] = _Newvec + _Newcapacity;
@@ -59,15 +59,15 @@ internal partial class Module1
     /// <summary>
     /// push_back of a copy: for a trivially copyable element it is the same as the move.
     /// </summary>
-    internal static unsafe void cjh(std.OpaqueBlock24D* __this, double* _Val)
+    internal static unsafe void DoubleVectorEmplaceBack(std.OpaqueBlock24D* __this, double* _Val)
     {
-        cjf(__this, _Val);
+        DoubleVectorEmplaceBackMove(__this, _Val);
     }
 
     /// <summary>
     /// _Tidy: frees the storage, if any, and leaves three null pointers.
     /// </summary>
-    internal static unsafe void clp(std.OpaqueBlock24D* __this)
+    internal static unsafe void DoubleVectorTidy(std.OpaqueBlock24D* __this)
     {
         double** _My_data = (double**)__this;
         if (_My_data[0] != null)
@@ -83,7 +83,7 @@ internal partial class Module1
     /// <summary>
     /// _Vector_val constructor: first, last and end all null.
     /// </summary>
-    internal static unsafe std.im* cqa(std.im* __this)
+    internal static unsafe std.im* ConstructDoubleVectorVal(std.im* __this)
     {
         *(long*)__this = 0;
         *((long*)__this + 1) = 0;
@@ -94,7 +94,7 @@ internal partial class Module1
     /// <summary>
     /// max_size: the allocator's limit, but no more than the largest difference of two pointers.
     /// </summary>
-    internal static unsafe ulong cqg(std.OpaqueBlock24D* __this)
+    internal static unsafe ulong DoubleVectorMaxSize(std.OpaqueBlock24D* __this)
     {
         ulong _Diffmax = (ulong)MaxLongValue();
         ulong _Allocmax = DoubleAllocMaxSize(DoubleVectorGetAllocConst(__this));
@@ -104,12 +104,12 @@ internal partial class Module1
     /// <summary>
     /// capacity: the elements between first and end.
     /// </summary>
-    internal static unsafe ulong crq(std.OpaqueBlock24D* __this)
+    internal static unsafe ulong DoubleVectorCapacity(std.OpaqueBlock24D* __this)
     {
         return (ulong)(((double**)__this)[2] - *(double**)__this);
     }
 
-    internal static unsafe void csi(double** _Left, double** _Right)
+    internal static unsafe void ExchangeDoublePointers(double** _Left, double** _Right)
     {
         double* _Tmp = *_Left;
         *_Left = *_Right;
@@ -120,7 +120,7 @@ internal partial class Module1
     /// _Uninitialized_move for a trivially copyable element: one memmove. Returns the end of the
     /// moved elements at the destination.
     /// </summary>
-    internal static unsafe double* csq(double* _First, double* _Last, double* _Dest, std.io* _Al)
+    internal static unsafe double* UninitializedMoveDoubles(double* _First, double* _Last, double* _Dest, std.io* _Al)
     {
         ulong _Count = (ulong)(_Last - _First);
         memmove(_Dest, _First, _Count * 8);
@@ -130,21 +130,21 @@ internal partial class Module1
     /// <summary>
     /// _Uninitialized_copy: for a trivially copyable element it is the same memmove as the move.
     /// </summary>
-    internal static unsafe double* cub(double* _First, double* _Last, double* _Dest, std.io* _Al)
+    internal static unsafe double* UninitializedCopyDoubles(double* _First, double* _Last, double* _Dest, std.io* _Al)
     {
-        return csq(_First, _Last, _Dest, _Al);
+        return UninitializedMoveDoubles(_First, _Last, _Dest, _Al);
     }
 
-    internal static unsafe void clr(std.ip* __this, std.ip* _Right)
+    internal static unsafe void FloatVectorAssignRange(std.ip* __this, std.ip* _Right)
     {
         std.OpaqueBlock24E* _Vec = (std.OpaqueBlock24E*)__this;
         float** _My_data = (float**)__this;
         float* _First = *(float**)_Right;
         ulong _Newsize = (ulong)(((float**)_Right)[1] - _First);
-        if (_Newsize > crv(_Vec))
+        if (_Newsize > FloatVectorCapacity(_Vec))
         {
             ulong _Newcapacity = FloatVectorGrowCapacity(_Vec, _Newsize);
-            clu(_Vec);
+            FloatVectorTidy(_Vec);
             float* _Newvec = AllocateFloats(FloatVectorGetAlloc(_Vec), _Newcapacity);
             _My_data[0] = _Newvec;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -154,7 +154,7 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void cjr(std.OpaqueBlock24E* __this, float* _Val)
+    internal static unsafe void FloatVectorEmplaceBackMove(std.OpaqueBlock24E* __this, float* _Val)
     {
         float** _My_data = (float**)__this;
         if (_My_data[1] != _My_data[2])
@@ -169,18 +169,18 @@ internal partial class Module1
         float* _Newvec = AllocateFloats(FloatVectorGetAlloc(__this), _Newcapacity);
         ConstructFloatA(FloatVectorGetAlloc(__this), _Newvec + _Oldsize, _Val);
         FloatVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-        clu(__this);
+        FloatVectorTidy(__this);
         _My_data[0] = _Newvec;
         _My_data[1] = _Newvec + _Oldsize + 1;
         _My_data[2] = _Newvec + _Newcapacity;
     }
 
-    internal static unsafe void cjt(std.OpaqueBlock24E* __this, float* _Val)
+    internal static unsafe void FloatVectorEmplaceBack(std.OpaqueBlock24E* __this, float* _Val)
     {
-        cjr(__this, _Val);
+        FloatVectorEmplaceBackMove(__this, _Val);
     }
 
-    internal static unsafe void clu(std.OpaqueBlock24E* __this)
+    internal static unsafe void FloatVectorTidy(std.OpaqueBlock24E* __this)
     {
         float** _My_data = (float**)__this;
         if (_My_data[0] != null)
@@ -193,7 +193,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ip* cqj(std.ip* __this)
+    internal static unsafe std.ip* ConstructFloatVectorVal(std.ip* __this)
     {
         *(long*)__this = 0;
         *((long*)__this + 1) = 0;
@@ -201,47 +201,47 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe ulong cqp(std.OpaqueBlock24E* __this)
+    internal static unsafe ulong FloatVectorMaxSize(std.OpaqueBlock24E* __this)
     {
         ulong _Diffmax = (ulong)MaxLongValue();
         ulong _Allocmax = FloatAllocMaxSize(FloatVectorGetAllocConst(__this));
         return *MinOfSizes(&_Diffmax, &_Allocmax);
     }
 
-    internal static unsafe ulong crv(std.OpaqueBlock24E* __this)
+    internal static unsafe ulong FloatVectorCapacity(std.OpaqueBlock24E* __this)
     {
         return (ulong)(((float**)__this)[2] - *(float**)__this);
     }
 
-    internal static unsafe void csj(float** _Left, float** _Right)
+    internal static unsafe void ExchangeFloatPointers(float** _Left, float** _Right)
     {
         float* _Tmp = *_Left;
         *_Left = *_Right;
         *_Right = _Tmp;
     }
 
-    internal static unsafe float* csv(float* _First, float* _Last, float* _Dest, std.iq* _Al)
+    internal static unsafe float* UninitializedMoveFloats(float* _First, float* _Last, float* _Dest, std.iq* _Al)
     {
         ulong _Count = (ulong)(_Last - _First);
         memmove(_Dest, _First, _Count * 4);
         return _Dest + _Count;
     }
 
-    internal static unsafe float* cug(float* _First, float* _Last, float* _Dest, std.iq* _Al)
+    internal static unsafe float* UninitializedCopyFloats(float* _First, float* _Last, float* _Dest, std.iq* _Al)
     {
-        return csv(_First, _Last, _Dest, _Al);
+        return UninitializedMoveFloats(_First, _Last, _Dest, _Al);
     }
 
-    internal static unsafe void clw(std.ir* __this, std.ir* _Right)
+    internal static unsafe void WordBVectorAssignRange(std.ir* __this, std.ir* _Right)
     {
         std.OpaqueBlock24I* _Vec = (std.OpaqueBlock24I*)__this;
         std.OpaqueWord8B** _My_data = (std.OpaqueWord8B**)__this;
         std.OpaqueWord8B* _First = *(std.OpaqueWord8B**)_Right;
         ulong _Newsize = (ulong)(((std.OpaqueWord8B**)_Right)[1] - _First);
-        if (_Newsize > csa(_Vec))
+        if (_Newsize > WordBVectorCapacity(_Vec))
         {
             ulong _Newcapacity = WordBVectorGrowCapacity(_Vec, _Newsize);
-            clz(_Vec);
+            WordBVectorTidy(_Vec);
             std.OpaqueWord8B* _Newvec = AllocateWordBs(WordBVectorGetAlloc(_Vec), _Newcapacity);
             _My_data[0] = _Newvec;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -251,7 +251,7 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void ckd(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _Val)
+    internal static unsafe void WordBVectorEmplaceBackMove(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _Val)
     {
         std.OpaqueWord8B** _My_data = (std.OpaqueWord8B**)__this;
         if (_My_data[1] != _My_data[2])
@@ -266,18 +266,18 @@ internal partial class Module1
         std.OpaqueWord8B* _Newvec = AllocateWordBs(WordBVectorGetAlloc(__this), _Newcapacity);
         *(std.OpaqueWord8B*)@new(8, VoidifyWordB(_Newvec + _Oldsize)) = *ForwardWordBB(_Val);
         WordBVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-        clz(__this);
+        WordBVectorTidy(__this);
         _My_data[0] = _Newvec;
         _My_data[1] = _Newvec + _Oldsize + 1;
         _My_data[2] = _Newvec + _Newcapacity;
     }
 
-    internal static unsafe void ckf(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _Val)
+    internal static unsafe void WordBVectorEmplaceBack(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _Val)
     {
-        ckd(__this, _Val);
+        WordBVectorEmplaceBackMove(__this, _Val);
     }
 
-    internal static unsafe void clz(std.OpaqueBlock24I* __this)
+    internal static unsafe void WordBVectorTidy(std.OpaqueBlock24I* __this)
     {
         std.OpaqueWord8B** _My_data = (std.OpaqueWord8B**)__this;
         if (_My_data[0] != null)
@@ -290,7 +290,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ir* cqs(std.ir* __this)
+    internal static unsafe std.ir* ConstructWordBVectorVal(std.ir* __this)
     {
         *(long*)__this = 0;
         *((long*)__this + 1) = 0;
@@ -298,38 +298,38 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe ulong cqy(std.OpaqueBlock24I* __this)
+    internal static unsafe ulong WordBVectorMaxSize(std.OpaqueBlock24I* __this)
     {
         ulong _Diffmax = (ulong)MaxLongValue();
         ulong _Allocmax = WordBAllocMaxSize(WordBVectorGetAllocConst(__this));
         return *MinOfSizes(&_Diffmax, &_Allocmax);
     }
 
-    internal static unsafe ulong csa(std.OpaqueBlock24I* __this)
+    internal static unsafe ulong WordBVectorCapacity(std.OpaqueBlock24I* __this)
     {
         return (ulong)(((std.OpaqueWord8B**)__this)[2] - *(std.OpaqueWord8B**)__this);
     }
 
-    internal static unsafe void csk(std.OpaqueWord8B** _Left, std.OpaqueWord8B** _Right)
+    internal static unsafe void ExchangeWordBPointers(std.OpaqueWord8B** _Left, std.OpaqueWord8B** _Right)
     {
         std.OpaqueWord8B* _Tmp = *_Left;
         *_Left = *_Right;
         *_Right = _Tmp;
     }
 
-    internal static unsafe std.OpaqueWord8B* csz(std.OpaqueWord8B* _First, std.OpaqueWord8B* _Last, std.OpaqueWord8B* _Dest, std.it* _Al)
+    internal static unsafe std.OpaqueWord8B* UninitializedMoveWordBs(std.OpaqueWord8B* _First, std.OpaqueWord8B* _Last, std.OpaqueWord8B* _Dest, std.it* _Al)
     {
         ulong _Count = (ulong)(_Last - _First);
         memmove(_Dest, _First, _Count * 8);
         return _Dest + _Count;
     }
 
-    internal static unsafe std.OpaqueWord8B* cuj(std.OpaqueWord8B* _First, std.OpaqueWord8B* _Last, std.OpaqueWord8B* _Dest, std.it* _Al)
+    internal static unsafe std.OpaqueWord8B* UninitializedCopyWordBs(std.OpaqueWord8B* _First, std.OpaqueWord8B* _Last, std.OpaqueWord8B* _Dest, std.it* _Al)
     {
-        return csz(_First, _Last, _Dest, _Al);
+        return UninitializedMoveWordBs(_First, _Last, _Dest, _Al);
     }
 
-    internal static unsafe std.OpaqueWord8B* dkj(std.OpaqueWord8B* _Dest, ulong _Count, std.it* _Al)
+    internal static unsafe std.OpaqueWord8B* ValueInitializeWordBs(std.OpaqueWord8B* _Dest, ulong _Count, std.it* _Al)
     {
         for (ulong i = 0; i < _Count; i++)
         {
@@ -339,16 +339,16 @@ internal partial class Module1
         return _Dest + _Count;
     }
 
-    internal static unsafe void cmb(std.iu* __this, std.iu* _Right)
+    internal static unsafe void WordAVectorAssignRange(std.iu* __this, std.iu* _Right)
     {
         std.OpaqueBlock24H* _Vec = (std.OpaqueBlock24H*)__this;
         std.OpaqueWord8A** _My_data = (std.OpaqueWord8A**)__this;
         std.OpaqueWord8A* _First = *(std.OpaqueWord8A**)_Right;
         ulong _Newsize = (ulong)(((std.OpaqueWord8A**)_Right)[1] - _First);
-        if (_Newsize > csf(_Vec))
+        if (_Newsize > WordAVectorCapacity(_Vec))
         {
             ulong _Newcapacity = WordAVectorGrowCapacity(_Vec, _Newsize);
-            cme(_Vec);
+            WordAVectorTidy(_Vec);
             std.OpaqueWord8A* _Newvec = AllocateWordAs(WordAVectorGetAlloc(_Vec), _Newcapacity);
             _My_data[0] = _Newvec;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -358,7 +358,7 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void ckp(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _Val)
+    internal static unsafe void WordAVectorEmplaceBackMove(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _Val)
     {
         std.OpaqueWord8A** _My_data = (std.OpaqueWord8A**)__this;
         if (_My_data[1] != _My_data[2])
@@ -373,18 +373,18 @@ internal partial class Module1
         std.OpaqueWord8A* _Newvec = AllocateWordAs(WordAVectorGetAlloc(__this), _Newcapacity);
         *(std.OpaqueWord8A*)@new(8, VoidifyWordA(_Newvec + _Oldsize)) = *ForwardWordAB(_Val);
         WordAVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-        cme(__this);
+        WordAVectorTidy(__this);
         _My_data[0] = _Newvec;
         _My_data[1] = _Newvec + _Oldsize + 1;
         _My_data[2] = _Newvec + _Newcapacity;
     }
 
-    internal static unsafe void ckr(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _Val)
+    internal static unsafe void WordAVectorEmplaceBack(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _Val)
     {
-        ckp(__this, _Val);
+        WordAVectorEmplaceBackMove(__this, _Val);
     }
 
-    internal static unsafe void cme(std.OpaqueBlock24H* __this)
+    internal static unsafe void WordAVectorTidy(std.OpaqueBlock24H* __this)
     {
         std.OpaqueWord8A** _My_data = (std.OpaqueWord8A**)__this;
         if (_My_data[0] != null)
@@ -397,7 +397,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.iu* crb(std.iu* __this)
+    internal static unsafe std.iu* ConstructWordAVectorVal(std.iu* __this)
     {
         *(long*)__this = 0;
         *((long*)__this + 1) = 0;
@@ -405,38 +405,38 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe ulong crh(std.OpaqueBlock24H* __this)
+    internal static unsafe ulong WordAVectorMaxSize(std.OpaqueBlock24H* __this)
     {
         ulong _Diffmax = (ulong)MaxLongValue();
         ulong _Allocmax = WordAAllocMaxSize(WordAVectorGetAllocConst(__this));
         return *MinOfSizes(&_Diffmax, &_Allocmax);
     }
 
-    internal static unsafe ulong csf(std.OpaqueBlock24H* __this)
+    internal static unsafe ulong WordAVectorCapacity(std.OpaqueBlock24H* __this)
     {
         return (ulong)(((std.OpaqueWord8A**)__this)[2] - *(std.OpaqueWord8A**)__this);
     }
 
-    internal static unsafe void csl(std.OpaqueWord8A** _Left, std.OpaqueWord8A** _Right)
+    internal static unsafe void ExchangeWordAPointers(std.OpaqueWord8A** _Left, std.OpaqueWord8A** _Right)
     {
         std.OpaqueWord8A* _Tmp = *_Left;
         *_Left = *_Right;
         *_Right = _Tmp;
     }
 
-    internal static unsafe std.OpaqueWord8A* ctd(std.OpaqueWord8A* _First, std.OpaqueWord8A* _Last, std.OpaqueWord8A* _Dest, std.iv* _Al)
+    internal static unsafe std.OpaqueWord8A* UninitializedMoveWordAs(std.OpaqueWord8A* _First, std.OpaqueWord8A* _Last, std.OpaqueWord8A* _Dest, std.iv* _Al)
     {
         ulong _Count = (ulong)(_Last - _First);
         memmove(_Dest, _First, _Count * 8);
         return _Dest + _Count;
     }
 
-    internal static unsafe std.OpaqueWord8A* cum(std.OpaqueWord8A* _First, std.OpaqueWord8A* _Last, std.OpaqueWord8A* _Dest, std.iv* _Al)
+    internal static unsafe std.OpaqueWord8A* UninitializedCopyWordAs(std.OpaqueWord8A* _First, std.OpaqueWord8A* _Last, std.OpaqueWord8A* _Dest, std.iv* _Al)
     {
-        return ctd(_First, _Last, _Dest, _Al);
+        return UninitializedMoveWordAs(_First, _Last, _Dest, _Al);
     }
 
-    internal static unsafe std.OpaqueWord8A* dkk(std.OpaqueWord8A* _Dest, ulong _Count, std.iv* _Al)
+    internal static unsafe std.OpaqueWord8A* ValueInitializeWordAs(std.OpaqueWord8A* _Dest, ulong _Count, std.iv* _Al)
     {
         for (ulong i = 0; i < _Count; i++)
         {
@@ -446,16 +446,16 @@ internal partial class Module1
         return _Dest + _Count;
     }
 
-    internal static unsafe void dcr(std.np* __this, std.np* _Right)
+    internal static unsafe void IntVectorAssignRange(std.np* __this, std.np* _Right)
     {
         std.OpaqueBlock24F* _Vec = (std.OpaqueBlock24F*)__this;
         int** _My_data = (int**)__this;
         int* _First = *(int**)_Right;
         ulong _Newsize = (ulong)(((int**)_Right)[1] - _First);
-        if (_Newsize > dij(_Vec))
+        if (_Newsize > IntVectorCapacity(_Vec))
         {
             ulong _Newcapacity = IntVectorGrowCapacity(_Vec, _Newsize);
-            dcu(_Vec);
+            IntVectorTidy(_Vec);
             int* _Newvec = AllocateInts(IntVectorGetAlloc(_Vec), _Newcapacity);
             _My_data[0] = _Newvec;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -465,7 +465,7 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void dal(std.OpaqueBlock24F* __this, int* _Val)
+    internal static unsafe void IntVectorEmplaceBackMove(std.OpaqueBlock24F* __this, int* _Val)
     {
         int** _My_data = (int**)__this;
         if (_My_data[1] != _My_data[2])
@@ -480,18 +480,18 @@ internal partial class Module1
         int* _Newvec = AllocateInts(IntVectorGetAlloc(__this), _Newcapacity);
         ConstructIntA(IntVectorGetAlloc(__this), _Newvec + _Oldsize, _Val);
         IntVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-        dcu(__this);
+        IntVectorTidy(__this);
         _My_data[0] = _Newvec;
         _My_data[1] = _Newvec + _Oldsize + 1;
         _My_data[2] = _Newvec + _Newcapacity;
     }
 
-    internal static unsafe void dan(std.OpaqueBlock24F* __this, int* _Val)
+    internal static unsafe void IntVectorEmplaceBack(std.OpaqueBlock24F* __this, int* _Val)
     {
-        dal(__this, _Val);
+        IntVectorEmplaceBackMove(__this, _Val);
     }
 
-    internal static unsafe void dcu(std.OpaqueBlock24F* __this)
+    internal static unsafe void IntVectorTidy(std.OpaqueBlock24F* __this)
     {
         int** _My_data = (int**)__this;
         if (_My_data[0] != null)
@@ -504,7 +504,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.np* dgn(std.np* __this)
+    internal static unsafe std.np* ConstructIntVectorVal(std.np* __this)
     {
         *(long*)__this = 0;
         *((long*)__this + 1) = 0;
@@ -512,41 +512,41 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe ulong dgu(std.OpaqueBlock24F* __this)
+    internal static unsafe ulong IntVectorMaxSize(std.OpaqueBlock24F* __this)
     {
         ulong _Diffmax = (ulong)MaxLongValue();
         ulong _Allocmax = IntAllocMaxSize(IntVectorGetAllocConst(__this));
         return *MinOfSizes(&_Diffmax, &_Allocmax);
     }
 
-    internal static unsafe ulong dij(std.OpaqueBlock24F* __this)
+    internal static unsafe ulong IntVectorCapacity(std.OpaqueBlock24F* __this)
     {
         return (ulong)(((int**)__this)[2] - *(int**)__this);
     }
 
-    internal static unsafe void djb(int** _Left, int** _Right)
+    internal static unsafe void ExchangeIntPointers(int** _Left, int** _Right)
     {
         int* _Tmp = *_Left;
         *_Left = *_Right;
         *_Right = _Tmp;
     }
 
-    internal static unsafe int* djp(int* _First, int* _Last, int* _Dest, std.nq* _Al)
+    internal static unsafe int* UninitializedMoveInts(int* _First, int* _Last, int* _Dest, std.nq* _Al)
     {
         ulong _Count = (ulong)(_Last - _First);
         memmove(_Dest, _First, _Count * 4);
         return _Dest + _Count;
     }
 
-    internal static unsafe int* dlh(int* _First, int* _Last, int* _Dest, std.nq* _Al)
+    internal static unsafe int* UninitializedCopyInts(int* _First, int* _Last, int* _Dest, std.nq* _Al)
     {
-        return djp(_First, _Last, _Dest, _Al);
+        return UninitializedMoveInts(_First, _Last, _Dest, _Al);
     }
 
     /// <summary>
     /// Value-initialises _Count scalars at _Dest by zeroing their bytes, and returns the end of them.
     /// </summary>
-    internal static unsafe int* djr(int* _Dest, ulong _Count, std.nq* _Al)
+    internal static unsafe int* ValueInitializeInts(int* _Dest, ulong _Count, std.nq* _Al)
     {
         memset(_Dest, 0, _Count * 4);
         return _Dest + _Count;
@@ -557,17 +557,17 @@ internal partial class Module1
     /// storage of the grown capacity and the old ones moved in front of them; within it they are
     /// zeroed in place; a smaller size only moves the end back.
     /// </summary>
-    internal static unsafe void daj(std.OpaqueBlock24F* __this, ulong _Newsize)
+    internal static unsafe void IntVectorResize(std.OpaqueBlock24F* __this, ulong _Newsize)
     {
         int** _My_data = (int**)__this;
         ulong _Oldsize = (ulong)(_My_data[1] - _My_data[0]);
-        if (_Newsize > dij(__this))
+        if (_Newsize > IntVectorCapacity(__this))
         {
             ulong _Newcapacity = IntVectorGrowCapacity(__this, _Newsize);
             int* _Newvec = AllocateInts(IntVectorGetAlloc(__this), _Newcapacity);
             IntVectorValueInit(__this, _Newvec + _Oldsize, _Newsize - _Oldsize, default(std._Value_init_tag));
             IntVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-            dcu(__this);
+            IntVectorTidy(__this);
             _My_data[0] = _Newvec;
             _My_data[1] = _Newvec + _Newsize;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -584,16 +584,16 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void dcw(std.nr* __this, std.nr* _Right)
+    internal static unsafe void ShortVectorAssignRange(std.nr* __this, std.nr* _Right)
     {
         std.OpaqueBlock24G* _Vec = (std.OpaqueBlock24G*)__this;
         short** _My_data = (short**)__this;
         short* _First = *(short**)_Right;
         ulong _Newsize = (ulong)(((short**)_Right)[1] - _First);
-        if (_Newsize > dio(_Vec))
+        if (_Newsize > ShortVectorCapacity(_Vec))
         {
             ulong _Newcapacity = ShortVectorGrowCapacity(_Vec, _Newsize);
-            dcz(_Vec);
+            ShortVectorTidy(_Vec);
             short* _Newvec = AllocateShorts(ShortVectorGetAlloc(_Vec), _Newcapacity);
             _My_data[0] = _Newvec;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -603,7 +603,7 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void daz(std.OpaqueBlock24G* __this, short* _Val)
+    internal static unsafe void ShortVectorEmplaceBackMove(std.OpaqueBlock24G* __this, short* _Val)
     {
         short** _My_data = (short**)__this;
         if (_My_data[1] != _My_data[2])
@@ -618,18 +618,18 @@ internal partial class Module1
         short* _Newvec = AllocateShorts(ShortVectorGetAlloc(__this), _Newcapacity);
         ConstructShortA(ShortVectorGetAlloc(__this), _Newvec + _Oldsize, _Val);
         ShortVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-        dcz(__this);
+        ShortVectorTidy(__this);
         _My_data[0] = _Newvec;
         _My_data[1] = _Newvec + _Oldsize + 1;
         _My_data[2] = _Newvec + _Newcapacity;
     }
 
-    internal static unsafe void dbb(std.OpaqueBlock24G* __this, short* _Val)
+    internal static unsafe void ShortVectorEmplaceBack(std.OpaqueBlock24G* __this, short* _Val)
     {
-        daz(__this, _Val);
+        ShortVectorEmplaceBackMove(__this, _Val);
     }
 
-    internal static unsafe void dcz(std.OpaqueBlock24G* __this)
+    internal static unsafe void ShortVectorTidy(std.OpaqueBlock24G* __this)
     {
         short** _My_data = (short**)__this;
         if (_My_data[0] != null)
@@ -642,7 +642,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.nr* dgx(std.nr* __this)
+    internal static unsafe std.nr* ConstructShortVectorVal(std.nr* __this)
     {
         *(long*)__this = 0;
         *((long*)__this + 1) = 0;
@@ -650,54 +650,54 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe ulong dhe(std.OpaqueBlock24G* __this)
+    internal static unsafe ulong ShortVectorMaxSize(std.OpaqueBlock24G* __this)
     {
         ulong _Diffmax = (ulong)MaxLongValue();
         ulong _Allocmax = ShortAllocMaxSize(ShortVectorGetAllocConst(__this));
         return *MinOfSizes(&_Diffmax, &_Allocmax);
     }
 
-    internal static unsafe ulong dio(std.OpaqueBlock24G* __this)
+    internal static unsafe ulong ShortVectorCapacity(std.OpaqueBlock24G* __this)
     {
         return (ulong)(((short**)__this)[2] - *(short**)__this);
     }
 
-    internal static unsafe void djc(short** _Left, short** _Right)
+    internal static unsafe void ExchangeShortPointers(short** _Left, short** _Right)
     {
         short* _Tmp = *_Left;
         *_Left = *_Right;
         *_Right = _Tmp;
     }
 
-    internal static unsafe short* dju(short* _First, short* _Last, short* _Dest, std.nt* _Al)
+    internal static unsafe short* UninitializedMoveShorts(short* _First, short* _Last, short* _Dest, std.nt* _Al)
     {
         ulong _Count = (ulong)(_Last - _First);
         memmove(_Dest, _First, _Count * 2);
         return _Dest + _Count;
     }
 
-    internal static unsafe short* dlo(short* _First, short* _Last, short* _Dest, std.nt* _Al)
+    internal static unsafe short* UninitializedCopyShorts(short* _First, short* _Last, short* _Dest, std.nt* _Al)
     {
-        return dju(_First, _Last, _Dest, _Al);
+        return UninitializedMoveShorts(_First, _Last, _Dest, _Al);
     }
 
-    internal static unsafe short* djw(short* _Dest, ulong _Count, std.nt* _Al)
+    internal static unsafe short* ValueInitializeShorts(short* _Dest, ulong _Count, std.nt* _Al)
     {
         memset(_Dest, 0, _Count * 2);
         return _Dest + _Count;
     }
 
-    internal static unsafe void dax(std.OpaqueBlock24G* __this, ulong _Newsize)
+    internal static unsafe void ShortVectorResize(std.OpaqueBlock24G* __this, ulong _Newsize)
     {
         short** _My_data = (short**)__this;
         ulong _Oldsize = (ulong)(_My_data[1] - _My_data[0]);
-        if (_Newsize > dio(__this))
+        if (_Newsize > ShortVectorCapacity(__this))
         {
             ulong _Newcapacity = ShortVectorGrowCapacity(__this, _Newsize);
             short* _Newvec = AllocateShorts(ShortVectorGetAlloc(__this), _Newcapacity);
             ShortVectorValueInit(__this, _Newvec + _Oldsize, _Newsize - _Oldsize, default(std._Value_init_tag));
             ShortVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-            dcz(__this);
+            ShortVectorTidy(__this);
             _My_data[0] = _Newvec;
             _My_data[1] = _Newvec + _Newsize;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -714,16 +714,16 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void ddb(std.nu* __this, std.nu* _Right)
+    internal static unsafe void UIntVectorAssignRange(std.nu* __this, std.nu* _Right)
     {
         std.OpaqueBlock24K* _Vec = (std.OpaqueBlock24K*)__this;
         uint** _My_data = (uint**)__this;
         uint* _First = *(uint**)_Right;
         ulong _Newsize = (ulong)(((uint**)_Right)[1] - _First);
-        if (_Newsize > dit(_Vec))
+        if (_Newsize > UIntVectorCapacity(_Vec))
         {
             ulong _Newcapacity = UIntVectorGrowCapacity(_Vec, _Newsize);
-            dde(_Vec);
+            UIntVectorTidy(_Vec);
             uint* _Newvec = AllocateUInts(UIntVectorGetAlloc(_Vec), _Newcapacity);
             _My_data[0] = _Newvec;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -733,7 +733,7 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void dbn(std.OpaqueBlock24K* __this, uint* _Val)
+    internal static unsafe void UIntVectorEmplaceBackMove(std.OpaqueBlock24K* __this, uint* _Val)
     {
         uint** _My_data = (uint**)__this;
         if (_My_data[1] != _My_data[2])
@@ -748,18 +748,18 @@ internal partial class Module1
         uint* _Newvec = AllocateUInts(UIntVectorGetAlloc(__this), _Newcapacity);
         ConstructUIntA(UIntVectorGetAlloc(__this), _Newvec + _Oldsize, _Val);
         UIntVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-        dde(__this);
+        UIntVectorTidy(__this);
         _My_data[0] = _Newvec;
         _My_data[1] = _Newvec + _Oldsize + 1;
         _My_data[2] = _Newvec + _Newcapacity;
     }
 
-    internal static unsafe void dbp(std.OpaqueBlock24K* __this, uint* _Val)
+    internal static unsafe void UIntVectorEmplaceBack(std.OpaqueBlock24K* __this, uint* _Val)
     {
-        dbn(__this, _Val);
+        UIntVectorEmplaceBackMove(__this, _Val);
     }
 
-    internal static unsafe void dde(std.OpaqueBlock24K* __this)
+    internal static unsafe void UIntVectorTidy(std.OpaqueBlock24K* __this)
     {
         uint** _My_data = (uint**)__this;
         if (_My_data[0] != null)
@@ -772,7 +772,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.nu* dhh(std.nu* __this)
+    internal static unsafe std.nu* ConstructUIntVectorVal(std.nu* __this)
     {
         *(long*)__this = 0;
         *((long*)__this + 1) = 0;
@@ -780,54 +780,54 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe ulong dho(std.OpaqueBlock24K* __this)
+    internal static unsafe ulong UIntVectorMaxSize(std.OpaqueBlock24K* __this)
     {
         ulong _Diffmax = (ulong)MaxLongValue();
         ulong _Allocmax = UIntAllocMaxSize(UIntVectorGetAllocConst(__this));
         return *MinOfSizes(&_Diffmax, &_Allocmax);
     }
 
-    internal static unsafe ulong dit(std.OpaqueBlock24K* __this)
+    internal static unsafe ulong UIntVectorCapacity(std.OpaqueBlock24K* __this)
     {
         return (ulong)(((uint**)__this)[2] - *(uint**)__this);
     }
 
-    internal static unsafe void djd(uint** _Left, uint** _Right)
+    internal static unsafe void ExchangeUIntPointers(uint** _Left, uint** _Right)
     {
         uint* _Tmp = *_Left;
         *_Left = *_Right;
         *_Right = _Tmp;
     }
 
-    internal static unsafe uint* djz(uint* _First, uint* _Last, uint* _Dest, std.nv* _Al)
+    internal static unsafe uint* UninitializedMoveUInts(uint* _First, uint* _Last, uint* _Dest, std.nv* _Al)
     {
         ulong _Count = (ulong)(_Last - _First);
         memmove(_Dest, _First, _Count * 4);
         return _Dest + _Count;
     }
 
-    internal static unsafe uint* dlv(uint* _First, uint* _Last, uint* _Dest, std.nv* _Al)
+    internal static unsafe uint* UninitializedCopyUInts(uint* _First, uint* _Last, uint* _Dest, std.nv* _Al)
     {
-        return djz(_First, _Last, _Dest, _Al);
+        return UninitializedMoveUInts(_First, _Last, _Dest, _Al);
     }
 
-    internal static unsafe uint* dkb(uint* _Dest, ulong _Count, std.nv* _Al)
+    internal static unsafe uint* ValueInitializeUInts(uint* _Dest, ulong _Count, std.nv* _Al)
     {
         memset(_Dest, 0, _Count * 4);
         return _Dest + _Count;
     }
 
-    internal static unsafe void dbl(std.OpaqueBlock24K* __this, ulong _Newsize)
+    internal static unsafe void UIntVectorResize(std.OpaqueBlock24K* __this, ulong _Newsize)
     {
         uint** _My_data = (uint**)__this;
         ulong _Oldsize = (ulong)(_My_data[1] - _My_data[0]);
-        if (_Newsize > dit(__this))
+        if (_Newsize > UIntVectorCapacity(__this))
         {
             ulong _Newcapacity = UIntVectorGrowCapacity(__this, _Newsize);
             uint* _Newvec = AllocateUInts(UIntVectorGetAlloc(__this), _Newcapacity);
             UIntVectorValueInit(__this, _Newvec + _Oldsize, _Newsize - _Oldsize, default(std._Value_init_tag));
             UIntVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-            dde(__this);
+            UIntVectorTidy(__this);
             _My_data[0] = _Newvec;
             _My_data[1] = _Newvec + _Newsize;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -844,16 +844,16 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void ddg(std.nw* __this, std.nw* _Right)
+    internal static unsafe void UShortVectorAssignRange(std.nw* __this, std.nw* _Right)
     {
         std.OpaqueBlock24L* _Vec = (std.OpaqueBlock24L*)__this;
         ushort** _My_data = (ushort**)__this;
         ushort* _First = *(ushort**)_Right;
         ulong _Newsize = (ulong)(((ushort**)_Right)[1] - _First);
-        if (_Newsize > diy(_Vec))
+        if (_Newsize > UShortVectorCapacity(_Vec))
         {
             ulong _Newcapacity = UShortVectorGrowCapacity(_Vec, _Newsize);
-            ddj(_Vec);
+            UShortVectorTidy(_Vec);
             ushort* _Newvec = AllocateUShorts(UShortVectorGetAlloc(_Vec), _Newcapacity);
             _My_data[0] = _Newvec;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -863,7 +863,7 @@ internal partial class Module1
         _My_data[1] = _My_data[0] + _Newsize;
     }
 
-    internal static unsafe void dcb(std.OpaqueBlock24L* __this, ushort* _Val)
+    internal static unsafe void UShortVectorEmplaceBackMove(std.OpaqueBlock24L* __this, ushort* _Val)
     {
         ushort** _My_data = (ushort**)__this;
         if (_My_data[1] != _My_data[2])
@@ -878,18 +878,18 @@ internal partial class Module1
         ushort* _Newvec = AllocateUShorts(UShortVectorGetAlloc(__this), _Newcapacity);
         ConstructUShortA(UShortVectorGetAlloc(__this), _Newvec + _Oldsize, _Val);
         UShortVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-        ddj(__this);
+        UShortVectorTidy(__this);
         _My_data[0] = _Newvec;
         _My_data[1] = _Newvec + _Oldsize + 1;
         _My_data[2] = _Newvec + _Newcapacity;
     }
 
-    internal static unsafe void dcd(std.OpaqueBlock24L* __this, ushort* _Val)
+    internal static unsafe void UShortVectorEmplaceBack(std.OpaqueBlock24L* __this, ushort* _Val)
     {
-        dcb(__this, _Val);
+        UShortVectorEmplaceBackMove(__this, _Val);
     }
 
-    internal static unsafe void ddj(std.OpaqueBlock24L* __this)
+    internal static unsafe void UShortVectorTidy(std.OpaqueBlock24L* __this)
     {
         ushort** _My_data = (ushort**)__this;
         if (_My_data[0] != null)
@@ -902,7 +902,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.nw* dhr(std.nw* __this)
+    internal static unsafe std.nw* ConstructUShortVectorVal(std.nw* __this)
     {
         *(long*)__this = 0;
         *((long*)__this + 1) = 0;
@@ -910,54 +910,54 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe ulong dhy(std.OpaqueBlock24L* __this)
+    internal static unsafe ulong UShortVectorMaxSize(std.OpaqueBlock24L* __this)
     {
         ulong _Diffmax = (ulong)MaxLongValue();
         ulong _Allocmax = UShortAllocMaxSize(UShortVectorGetAllocConst(__this));
         return *MinOfSizes(&_Diffmax, &_Allocmax);
     }
 
-    internal static unsafe ulong diy(std.OpaqueBlock24L* __this)
+    internal static unsafe ulong UShortVectorCapacity(std.OpaqueBlock24L* __this)
     {
         return (ulong)(((ushort**)__this)[2] - *(ushort**)__this);
     }
 
-    internal static unsafe void dje(ushort** _Left, ushort** _Right)
+    internal static unsafe void ExchangeUShortPointers(ushort** _Left, ushort** _Right)
     {
         ushort* _Tmp = *_Left;
         *_Left = *_Right;
         *_Right = _Tmp;
     }
 
-    internal static unsafe ushort* dke(ushort* _First, ushort* _Last, ushort* _Dest, std.nx* _Al)
+    internal static unsafe ushort* UninitializedMoveUShorts(ushort* _First, ushort* _Last, ushort* _Dest, std.nx* _Al)
     {
         ulong _Count = (ulong)(_Last - _First);
         memmove(_Dest, _First, _Count * 2);
         return _Dest + _Count;
     }
 
-    internal static unsafe ushort* dmc(ushort* _First, ushort* _Last, ushort* _Dest, std.nx* _Al)
+    internal static unsafe ushort* UninitializedCopyUShorts(ushort* _First, ushort* _Last, ushort* _Dest, std.nx* _Al)
     {
-        return dke(_First, _Last, _Dest, _Al);
+        return UninitializedMoveUShorts(_First, _Last, _Dest, _Al);
     }
 
-    internal static unsafe ushort* dkg(ushort* _Dest, ulong _Count, std.nx* _Al)
+    internal static unsafe ushort* ValueInitializeUShorts(ushort* _Dest, ulong _Count, std.nx* _Al)
     {
         memset(_Dest, 0, _Count * 2);
         return _Dest + _Count;
     }
 
-    internal static unsafe void dbz(std.OpaqueBlock24L* __this, ulong _Newsize)
+    internal static unsafe void UShortVectorResize(std.OpaqueBlock24L* __this, ulong _Newsize)
     {
         ushort** _My_data = (ushort**)__this;
         ulong _Oldsize = (ulong)(_My_data[1] - _My_data[0]);
-        if (_Newsize > diy(__this))
+        if (_Newsize > UShortVectorCapacity(__this))
         {
             ulong _Newcapacity = UShortVectorGrowCapacity(__this, _Newsize);
             ushort* _Newvec = AllocateUShorts(UShortVectorGetAlloc(__this), _Newcapacity);
             UShortVectorValueInit(__this, _Newvec + _Oldsize, _Newsize - _Oldsize, default(std._Value_init_tag));
             UShortVectorUmoveIfNoexcept(__this, _My_data[0], _My_data[1], _Newvec, default(std.cw));
-            ddj(__this);
+            UShortVectorTidy(__this);
             _My_data[0] = _Newvec;
             _My_data[1] = _Newvec + _Newsize;
             _My_data[2] = _Newvec + _Newcapacity;
@@ -979,7 +979,7 @@ internal partial class Module1
     /// the inline buffer.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cec(std.gt* __this)
+    internal static unsafe bool NarrowStringIsLarge(std.gt* __this)
     {
         return *(ulong*)((byte*)__this + 24) > 15;
     }
@@ -988,12 +988,12 @@ internal partial class Module1
     /// The wide buffer holds 7 characters.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cdu(std.gs* __this)
+    internal static unsafe bool WideStringIsLarge(std.gs* __this)
     {
         return *(ulong*)((byte*)__this + 24) > 7;
     }
 
-    internal static unsafe ulong cbc(std.dq* __this)
+    internal static unsafe ulong NarrowStringSize(std.dq* __this)
     {
         return *(ulong*)((byte*)__this + 16);
     }
@@ -1001,7 +1001,7 @@ internal partial class Module1
     /// <summary>
     /// _Eos: sets the size and writes the terminator after it.
     /// </summary>
-    internal static unsafe void cwf(std.dq* __this, ulong _Newsize)
+    internal static unsafe void NarrowStringEos(std.dq* __this, ulong _Newsize)
     {
         sbyte _Nul = 0;
         *(ulong*)((byte*)__this + 16) = _Newsize;
@@ -1068,7 +1068,7 @@ internal partial class Module1
     /// assign(ptr, count): within the capacity the text is moved into the current buffer, since it
     /// may overlap it; past it the text goes to a new buffer of the grown capacity.
     /// </summary>
-    internal static unsafe std.dq* ccs(std.dq* __this, sbyte* _Ptr, ulong _Count)
+    internal static unsafe std.dq* AssignNarrowStringCount(std.dq* __this, sbyte* _Ptr, ulong _Count)
     {
         sbyte _Nul = 0;
         if (_Count <= *(ulong*)((byte*)__this + 24))
@@ -1088,7 +1088,7 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe std.dr* ccj(std.dr* __this, char* _Ptr, ulong _Count)
+    internal static unsafe std.dr* AssignWideStringCount(std.dr* __this, char* _Ptr, ulong _Count)
     {
         char _Nul = '\0';
         ulong _Old_capacity = *(ulong*)((byte*)__this + 24);
@@ -1120,10 +1120,10 @@ internal partial class Module1
     /// append(count, ch): in place while the capacity allows, otherwise into a new buffer of the
     /// grown capacity that takes the old text first.
     /// </summary>
-    internal static unsafe std.dq* cwg(std.dq* __this, ulong _Count, sbyte _Ch)
+    internal static unsafe std.dq* AppendNarrowChars(std.dq* __this, ulong _Count, sbyte _Ch)
     {
         sbyte _Nul = 0;
-        ulong _Old_size = cbc(__this);
+        ulong _Old_size = NarrowStringSize(__this);
         ulong _New_size = _Old_size + _Count;
         if (_Count <= *(ulong*)((byte*)__this + 24) - _Old_size)
         {
@@ -1146,21 +1146,21 @@ internal partial class Module1
     /// <summary>
     /// _Tidy_deallocate: frees a heap buffer and leaves the string empty in its inline buffer.
     /// </summary>
-    internal static unsafe void ccp(std.dq* __this)
+    internal static unsafe void TidyDeallocateNarrowString(std.dq* __this)
     {
-        if (cec((std.gt*)__this))
+        if (NarrowStringIsLarge((std.gt*)__this))
         {
             DeallocateChars(NarrowStringGetAlloc(__this), *(sbyte**)__this, *(ulong*)((byte*)__this + 24) + 1);
         }
 
-        ccq(__this);
+        TidyInitNarrowString(__this);
     }
 
     /// <summary>
     /// _Tidy_init: empty, in the inline buffer of 15 characters. Whatever the string held is not
     /// freed.
     /// </summary>
-    internal static unsafe void ccq(std.dq* __this)
+    internal static unsafe void TidyInitNarrowString(std.dq* __this)
     {
         sbyte _Nul = 0;
         *(ulong*)((byte*)__this + 16) = 0;
@@ -1168,7 +1168,7 @@ internal partial class Module1
         AssignNarrowChar((sbyte*)__this, &_Nul);
     }
 
-    internal static unsafe void cci(std.dr* __this)
+    internal static unsafe void TidyInitWideString(std.dr* __this)
     {
         char _Nul = '\0';
         *(ulong*)((byte*)__this + 16) = 0;
@@ -1179,7 +1179,7 @@ internal partial class Module1
     /// <summary>
     /// _String_val constructor: size and capacity 0.
     /// </summary>
-    internal static unsafe std.gt* cla(std.gt* __this)
+    internal static unsafe std.gt* ConstructNarrowStringVal(std.gt* __this)
     {
         ConstructNarrowBxty((std.gt._Bxty*)__this);
         *(ulong*)((byte*)__this + 16) = 0;
@@ -1187,7 +1187,7 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe std.gs* ckx(std.gs* __this)
+    internal static unsafe std.gs* ConstructWideStringVal(std.gs* __this)
     {
         ConstructWideBxty((std.gs._Bxty*)__this);
         *(ulong*)((byte*)__this + 16) = 0;
@@ -1198,23 +1198,24 @@ internal partial class Module1
     /// <summary>
     /// Rational default constructor: 0/0.
     /// </summary>
-    internal static unsafe std.OpaqueWord8A* cgo(std.OpaqueWord8A* __this)
+    internal static unsafe std.OpaqueWord8A* ConstructWordA(std.OpaqueWord8A* __this)
     {
         *(long*)__this = 0;
         return __this;
     }
 
-    internal static unsafe std.OpaqueWord8B* cna(std.OpaqueWord8B* __this)
+    internal static unsafe std.OpaqueWord8B* ConstructWordB(std.OpaqueWord8B* __this)
     {
         *(long*)__this = 0;
         return __this;
     }
 
     /// <summary>
-    /// _Deallocate: a block of 4096 bytes or more came from cnr, so the block that operator new
-    /// gave, whose address cnr kept just before the aligned one, is freed instead.
+    /// _Deallocate: a block of 4096 bytes or more came from AllocateManuallyAligned, so the block
+    /// that operator new gave, whose address AllocateManuallyAligned kept just before the aligned
+    /// one, is freed instead.
     /// </summary>
-    internal static unsafe void chw(void* _Ptr, ulong _Bytes)
+    internal static unsafe void DeallocateBytes(void* _Ptr, ulong _Bytes)
     {
         if (_Bytes >= 0x1000)
         {
@@ -1230,12 +1231,12 @@ internal partial class Module1
     /// 32-byte aligned address at least 8 bytes in, and keeps the block's own address just before
     /// it.
     /// </summary>
-    internal static unsafe void* cnr(ulong _Bytes)
+    internal static unsafe void* AllocateManuallyAligned(ulong _Bytes)
     {
         ulong _Block_size = 8 + 31 + _Bytes;
         if (_Block_size <= _Bytes)
         {
-            bxc();
+            ThrowBadArrayNewLength();
         }
 
         long _Ptr_container = (long)@new(_Block_size);
@@ -1248,7 +1249,7 @@ internal partial class Module1
     /// _Throw_bad_array_new_length. A native throw cannot reach managed code here, so it is raised
     /// as what such a throw surfaces as in .NET.
     /// </summary>
-    internal static void bxc()
+    internal static void ThrowBadArrayNewLength()
     {
         throw new SEHException("bad array new length");
     }
@@ -1256,7 +1257,7 @@ internal partial class Module1
     /// <summary>
     /// ~exception: releases the message data that follows the vftable pointer.
     /// </summary>
-    internal static unsafe void bwr(std.exception* __this)
+    internal static unsafe void DestroyException(std.exception* __this)
     {
         __std_exception_destroy((__std_exception_data*)((byte*)__this + 8));
     }
@@ -1264,7 +1265,7 @@ internal partial class Module1
     /// <summary>
     /// begin() of the ExifData list: the node after the head node.
     /// </summary>
-    internal static unsafe std.bu* caq(std.em* __this, std.bu* R_0)
+    internal static unsafe std.bu* ExifListBegin(std.em* __this, std.bu* R_0)
     {
         ConstructExifIterator(R_0, (std.gk*)*(long*)*(long*)__this, ExifListAddress((std.gl*)__this));
         return R_0;
@@ -1273,7 +1274,7 @@ internal partial class Module1
     /// <summary>
     /// end() of the IptcData vector: its last pointer, the second 8 bytes.
     /// </summary>
-    internal static unsafe std.bt* caa(std.OpaqueBlock24C* __this, std.bt* R_0)
+    internal static unsafe std.bt* IptcVectorEnd(std.OpaqueBlock24C* __this, std.bt* R_0)
     {
         ConstructIptcIterator(R_0, (Exiv2.Iptcdatum*)*((long*)__this + 1), (std._Container_base0*)IptcVectorAddress((std.hu*)__this));
         return R_0;
@@ -1283,7 +1284,7 @@ internal partial class Module1
     /// ~auto_ptr: deletes the image through the scalar deleting destructor in slot 0 of its vtable,
     /// with flag 1 so that the object's memory goes too.
     /// </summary>
-    internal static unsafe void bzt(std.eg* __this)
+    internal static unsafe void DestroyImagePtr(std.eg* __this)
     {
         Exiv2.Image* _Ptr = ImagePtrGet(__this);
         if (_Ptr != null)
@@ -1297,7 +1298,7 @@ internal partial class Module1
     /// the left unless the stream is left-adjusted, then resets the width. The basic_ios lies at
     /// the offset that the second int of the virtual-base table, the stream's first word, gives.
     /// </summary>
-    internal static unsafe std.ee* czg(std.ee* _Ostr, sbyte* _Data, ulong _Size)
+    internal static unsafe std.ee* InsertString(std.ee* _Ostr, sbyte* _Data, ulong _Size)
     {
         std.ft* _Ios = (std.ft*)((byte*)_Ostr + *((int*)*(long*)_Ostr + 1));
         std.ios_base* _Base = (std.ios_base*)_Ios;

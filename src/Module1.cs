@@ -755,7 +755,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyBadAlloc(std.bad_alloc* __this)
     {
-        bwr((std.exception*)__this);
+        DestroyException((std.exception*)__this);
     }
 
     internal static unsafe void DestroyBadArrayNewLength(std.bad_array_new_length* _0)
@@ -813,7 +813,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyRuntimeError(std.runtime_error* _0)
     {
-        bwr((std.exception*)_0);
+        DestroyException((std.exception*)_0);
     }
 
     internal static unsafe void DestroyRangeError(std.range_error* _0)
@@ -833,12 +833,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyBadCast(std.bad_cast* _0)
     {
-        bwr((std.exception*)_0);
+        DestroyException((std.exception*)_0);
     }
 
     internal static unsafe void DestroyBadWeakPtr(std.bad_weak_ptr* _0)
     {
-        bwr((std.exception*)_0);
+        DestroyException((std.exception*)_0);
     }
 
     internal static unsafe void DestroyIosFailure(std.ios_base.failure* _0)
@@ -918,7 +918,7 @@ internal partial class Module1
 
     internal static unsafe std.bu* ExifBegin(Exiv2.ExifData* __this, std.bu* R_0)
     {
-        caq((std.em*)__this, R_0);
+        ExifListBegin((std.em*)__this, R_0);
         return R_0;
     }
 
@@ -936,7 +936,7 @@ internal partial class Module1
 
     internal static unsafe std.bt* IptcEnd(Exiv2.IptcData* __this, std.bt* R_0)
     {
-        caa((std.OpaqueBlock24C*)__this, R_0);
+        IptcVectorEnd((std.OpaqueBlock24C*)__this, R_0);
         return R_0;
     }
 
@@ -967,7 +967,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyImageWrapper(ImageWrapper* __this)
     {
-        bzt((std.eg*)__this);
+        DestroyImagePtr((std.eg*)__this);
     }
 
     /// <summary>
@@ -1207,13 +1207,13 @@ internal partial class Module1
 
     internal static unsafe std.dr* AssignWideString(std.dr* __this, char* _Ptr)
     {
-        return ccj(__this, _Ptr, ConvertSize(WideLength(_Ptr)));
+        return AssignWideStringCount(__this, _Ptr, ConvertSize(WideLength(_Ptr)));
     }
 
     internal static unsafe void TakeWideStringContents(std.dr* __this, std.dr* _Right)
     {
         CopyWideStringBytes(__this, _Right);
-        cci(_Right);
+        TidyInitWideString(_Right);
     }
 
     internal static unsafe void DestroyWideBxty(std.gs._Bxty* p0)
@@ -1221,13 +1221,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The string's first 32 bytes are either an inline buffer or a heap pointer. cdu reports the
-    /// heap case, and only then is the first 8 bytes followed to the data.
+    /// The string's first 32 bytes are either an inline buffer or a heap pointer. WideStringIsLarge
+    /// reports the heap case, and only then is the first 8 bytes followed to the data.
     /// </summary>
     internal static unsafe char* WideStringPtr(std.gs* __this)
     {
         char* result = (char*)__this;
-        if (cdu(__this))
+        if (WideStringIsLarge(__this))
             result = UnfancyWide((char*)*(long*)__this);
         return result;
     }
@@ -1235,7 +1235,7 @@ internal partial class Module1
     internal static unsafe char* WideStringPtrConst(std.gs* __this)
     {
         char* result = (char*)__this;
-        if (cdu(__this))
+        if (WideStringIsLarge(__this))
             result = UnfancyWide((char*)*(long*)__this);
         return result;
     }
@@ -1261,22 +1261,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.dq* AssignNarrowString(std.dq* __this, sbyte* _Ptr)
     {
-        return ccs(__this, _Ptr, ConvertSize(NarrowLength(_Ptr)));
+        return AssignNarrowStringCount(__this, _Ptr, ConvertSize(NarrowLength(_Ptr)));
     }
 
     internal static unsafe void TakeNarrowStringContents(std.dq* __this, std.dq* _Right)
     {
         CopyNarrowStringBytes(__this, _Right);
-        ccq(_Right);
+        TidyInitNarrowString(_Right);
     }
 
     /// <summary>
-    /// The target's storage is released by ccp first, then the source representation is taken over,
-    /// so the old heap buffer is not lost.
+    /// The target's storage is released by TidyDeallocateNarrowString first, then the source
+    /// representation is taken over, so the old heap buffer is not lost.
     /// </summary>
     internal static unsafe void MoveAssignNarrowString(std.dq* __this, std.dq* _Right, std._Equal_allocators _1)
     {
-        ccp(__this);
+        TidyDeallocateNarrowString(__this);
         PocmaAssignNarrow(NarrowStringGetAllocConst(__this), NarrowStringGetAllocConst(_Right));
         TakeNarrowStringContents(__this, _Right);
     }
@@ -1286,12 +1286,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same inline-or-heap choice for narrow strings, decided by cec.
+    /// Same inline-or-heap choice for narrow strings, decided by NarrowStringIsLarge.
     /// </summary>
     internal static unsafe sbyte* NarrowStringPtr(std.gt* __this)
     {
         sbyte* result = (sbyte*)__this;
-        if (cec(__this))
+        if (NarrowStringIsLarge(__this))
             result = UnfancyNarrow((sbyte*)*(long*)__this);
         return result;
     }
@@ -1299,7 +1299,7 @@ internal partial class Module1
     internal static unsafe sbyte* NarrowStringPtrConst(std.gt* __this)
     {
         sbyte* result = (sbyte*)__this;
-        if (cec(__this))
+        if (NarrowStringIsLarge(__this))
             result = UnfancyNarrow((sbyte*)*(long*)__this);
         return result;
     }
@@ -1324,7 +1324,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateChars(std.hc* __this, sbyte* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count);
+        DeallocateBytes(_Ptr, _Count);
     }
 
     internal static int EndOfFile()
@@ -1423,8 +1423,8 @@ internal partial class Module1
 
     /// <summary>
     /// Moves a string by copying its whole 32-byte representation. This covers the
-    /// buffer-or-pointer area and the size and capacity fields. The source is then reset by cci so
-    /// that both objects do not own the same heap block.
+    /// buffer-or-pointer area and the size and capacity fields. The source is then reset by
+    /// TidyInitWideString so that both objects do not own the same heap block.
     /// </summary>
     internal static unsafe void CopyWideStringBytes(std.dr* __this, std.dr* _Right)
     {
@@ -1440,7 +1440,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateWideChars(std.hb* __this, char* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count * 2);
+        DeallocateBytes(_Ptr, _Count * 2);
     }
 
     internal static unsafe std.hc* NarrowAllocFromPair(std.gp* p0)
@@ -1459,8 +1459,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same 32-byte representation copy for narrow strings. The source is reset afterwards by ccq
-    /// in TakeNarrowStringContents.
+    /// Same 32-byte representation copy for narrow strings. The source is reset afterwards by
+    /// TidyInitNarrowString in TakeNarrowStringContents.
     /// </summary>
     internal static unsafe void CopyNarrowStringBytes(std.dq* __this, std.dq* _Right)
     {
@@ -1566,14 +1566,14 @@ internal partial class Module1
     internal static unsafe std.go* ConstructWidePairWithAlloc(std.go* __this, std._One_then_variadic_args_t _0, std.hb* _Val1)
     {
         ForwardWideAllocArg(_Val1);
-        ckx((std.gs*)__this);
+        ConstructWideStringVal((std.gs*)__this);
         return __this;
     }
 
     internal static unsafe std.go* ConstructWidePairDefault(std.go* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructWideAllocator((std.hb*)__this);
-        ckx((std.gs*)__this);
+        ConstructWideStringVal((std.gs*)__this);
         return __this;
     }
 
@@ -1600,14 +1600,14 @@ internal partial class Module1
     internal static unsafe std.gp* ConstructNarrowPairWithAlloc(std.gp* __this, std._One_then_variadic_args_t _0, std.hc* _Val1)
     {
         ForwardNarrowAllocArg(_Val1);
-        cla((std.gt*)__this);
+        ConstructNarrowStringVal((std.gt*)__this);
         return __this;
     }
 
     internal static unsafe std.gp* ConstructNarrowPairDefault(std.gp* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructNarrowAllocator((std.hc*)__this);
-        cla((std.gt*)__this);
+        ConstructNarrowStringVal((std.gt*)__this);
         return __this;
     }
 
@@ -1665,7 +1665,7 @@ internal partial class Module1
     internal static unsafe std.gp* ConstructNarrowPairCopyAlloc(std.gp* __this, std._One_then_variadic_args_t _0, std.hc* _Val1)
     {
         ForwardNarrowAllocCopy(_Val1);
-        cla((std.gt*)__this);
+        ConstructNarrowStringVal((std.gt*)__this);
         return __this;
     }
 
@@ -1683,15 +1683,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Requests of 4096 bytes or more go through cnr, smaller nonzero ones through the plain
-    /// operator new, and a zero count returns null without allocating. The deallocator that pairs
-    /// with this has to split on the same 4096-byte threshold.
+    /// Requests of 4096 bytes or more go through AllocateManuallyAligned, smaller nonzero ones
+    /// through the plain operator new, and a zero count returns null without allocating. The
+    /// deallocator that pairs with this has to split on the same 4096-byte threshold.
     /// </summary>
     internal static unsafe void* AllocateAligned(ulong _Bytes)
     {
         if (_Bytes >= 0x1000)
         {
-            return cnr(_Bytes);
+            return AllocateManuallyAligned(_Bytes);
         }
         else if (_Bytes != 0)
         {
@@ -1731,7 +1731,7 @@ internal partial class Module1
     {
         if (_Count > 0x7FFFFFFFFFFFFFFF)
         {
-            bxc();
+            ThrowBadArrayNewLength();
         }
 
         ulong _Count_bytes;
@@ -1831,23 +1831,23 @@ internal partial class Module1
         if ((IntPtr)__this != (IntPtr)AddressOfDoubleVector(_Right))
         {
             PocmaDouble(DoubleVectorGetAlloc(__this), DoubleVectorGetAlloc(_Right));
-            clm((std.im*)__this, (std.im*)_Right);
+            DoubleVectorAssignRange((std.im*)__this, (std.im*)_Right);
         }
     }
 
     internal static unsafe void DoubleVectorPushBackMove(std.OpaqueBlock24D* __this, double* _Val)
     {
-        cjf(__this, ForwardDoubleA(_Val));
+        DoubleVectorEmplaceBackMove(__this, ForwardDoubleA(_Val));
     }
 
     internal static unsafe void DoubleVectorPushBack(std.OpaqueBlock24D* __this, double* _Val)
     {
-        cjh(__this, _Val);
+        DoubleVectorEmplaceBack(__this, _Val);
     }
 
     internal static unsafe void DestroyDoubleVector(std.OpaqueBlock24D* p0)
     {
-        clp(p0);
+        DoubleVectorTidy(p0);
     }
 
     internal static unsafe std.ie* FloatVectorBegin(std.OpaqueBlock24E* __this, std.ie* R_0)
@@ -1861,23 +1861,23 @@ internal partial class Module1
         if ((IntPtr)__this != (IntPtr)AddressOfFloatVector(_Right))
         {
             PocmaFloat(FloatVectorGetAlloc(__this), FloatVectorGetAlloc(_Right));
-            clr((std.ip*)__this, (std.ip*)_Right);
+            FloatVectorAssignRange((std.ip*)__this, (std.ip*)_Right);
         }
     }
 
     internal static unsafe void FloatVectorPushBackMove(std.OpaqueBlock24E* __this, float* _Val)
     {
-        cjr(__this, ForwardFloatA(_Val));
+        FloatVectorEmplaceBackMove(__this, ForwardFloatA(_Val));
     }
 
     internal static unsafe void FloatVectorPushBack(std.OpaqueBlock24E* __this, float* _Val)
     {
-        cjt(__this, _Val);
+        FloatVectorEmplaceBack(__this, _Val);
     }
 
     internal static unsafe void DestroyFloatVector(std.OpaqueBlock24E* p0)
     {
-        clu(p0);
+        FloatVectorTidy(p0);
     }
 
     internal static unsafe std.ih* WordBVectorBegin(std.OpaqueBlock24I* __this, std.ih* R_0)
@@ -1891,23 +1891,23 @@ internal partial class Module1
         if ((IntPtr)__this != (IntPtr)AddressOfWordBVector(_Right))
         {
             PocmaWordB(WordBVectorGetAlloc(__this), WordBVectorGetAlloc(_Right));
-            clw((std.ir*)__this, (std.ir*)_Right);
+            WordBVectorAssignRange((std.ir*)__this, (std.ir*)_Right);
         }
     }
 
     internal static unsafe void WordBVectorPushBackMove(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _Val)
     {
-        ckd(__this, ForwardWordBA(_Val));
+        WordBVectorEmplaceBackMove(__this, ForwardWordBA(_Val));
     }
 
     internal static unsafe void WordBVectorPushBack(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _Val)
     {
-        ckf(__this, _Val);
+        WordBVectorEmplaceBack(__this, _Val);
     }
 
     internal static unsafe void DestroyWordBVector(std.OpaqueBlock24I* p0)
     {
-        clz(p0);
+        WordBVectorTidy(p0);
     }
 
     internal static unsafe std.ig* WordAVectorBegin(std.OpaqueBlock24H* __this, std.ig* R_0)
@@ -1921,23 +1921,23 @@ internal partial class Module1
         if ((IntPtr)__this != (IntPtr)AddressOfWordAVector(_Right))
         {
             PocmaWordA(WordAVectorGetAlloc(__this), WordAVectorGetAlloc(_Right));
-            cmb((std.iu*)__this, (std.iu*)_Right);
+            WordAVectorAssignRange((std.iu*)__this, (std.iu*)_Right);
         }
     }
 
     internal static unsafe void WordAVectorPushBackMove(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _Val)
     {
-        ckp(__this, ForwardWordAA(_Val));
+        WordAVectorEmplaceBackMove(__this, ForwardWordAA(_Val));
     }
 
     internal static unsafe void WordAVectorPushBack(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _Val)
     {
-        ckr(__this, _Val);
+        WordAVectorEmplaceBack(__this, _Val);
     }
 
     internal static unsafe void DestroyWordAVector(std.OpaqueBlock24H* p0)
     {
-        cme(p0);
+        WordAVectorTidy(p0);
     }
 
     internal static unsafe std.bi* ValueAutoPtrRefInit(std.bi* __this, Exiv2.Value* _Right)
@@ -2098,7 +2098,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateDoubles(std.io* __this, double* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count * 8);
+        DeallocateBytes(_Ptr, _Count * 8);
     }
 
     internal static unsafe std.iq* FloatAllocFromPair(std.iz* p0)
@@ -2108,7 +2108,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateFloats(std.iq* __this, float* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count * 4);
+        DeallocateBytes(_Ptr, _Count * 4);
     }
 
     internal static unsafe std.it* WordBAllocFromPair(std.ja* p0)
@@ -2118,7 +2118,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateWordBs(std.it* __this, std.OpaqueWord8B* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count * 8);
+        DeallocateBytes(_Ptr, _Count * 8);
     }
 
     internal static unsafe std.iv* WordAAllocFromPair(std.jb* p0)
@@ -2128,7 +2128,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateWordAs(std.iv* __this, std.OpaqueWord8A* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count * 8);
+        DeallocateBytes(_Ptr, _Count * 8);
     }
 
     internal static unsafe uint* ForwardUIntA(uint* _Arg)
@@ -2241,7 +2241,7 @@ internal partial class Module1
     internal static unsafe std.iy* ConstructDoublePairDefault(std.iy* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructDoubleAllocator((std.io*)__this);
-        cqa((std.im*)__this);
+        ConstructDoubleVectorVal((std.im*)__this);
         return __this;
     }
 
@@ -2292,7 +2292,7 @@ internal partial class Module1
     internal static unsafe std.iz* ConstructFloatPairDefault(std.iz* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructFloatAllocator((std.iq*)__this);
-        cqj((std.ip*)__this);
+        ConstructFloatVectorVal((std.ip*)__this);
         return __this;
     }
 
@@ -2333,7 +2333,7 @@ internal partial class Module1
     internal static unsafe std.ja* ConstructWordBPairDefault(std.ja* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructWordBAllocator((std.it*)__this);
-        cqs((std.ir*)__this);
+        ConstructWordBVectorVal((std.ir*)__this);
         return __this;
     }
 
@@ -2374,7 +2374,7 @@ internal partial class Module1
     internal static unsafe std.jb* ConstructWordAPairDefault(std.jb* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructWordAAllocator((std.iv*)__this);
-        crb((std.iu*)__this);
+        ConstructWordAVectorVal((std.iu*)__this);
         return __this;
     }
 
@@ -2386,7 +2386,7 @@ internal partial class Module1
     {
         if (_Count > 0x3FFFFFFFFFFFFFFF)
         {
-            bxc();
+            ThrowBadArrayNewLength();
         }
 
         ulong _Count_bytes;
@@ -2399,7 +2399,7 @@ internal partial class Module1
 
     internal static unsafe void SwapDoublePointers(double** _Left, double** _Right)
     {
-        csi(_Left, _Right);
+        ExchangeDoublePointers(_Left, _Right);
     }
 
     internal static unsafe void DestroyDoubleRange(double* _First, double* _Last, std.io* _Al)
@@ -2408,7 +2408,7 @@ internal partial class Module1
 
     internal static unsafe void SwapFloatPointers(float** _Left, float** _Right)
     {
-        csj(_Left, _Right);
+        ExchangeFloatPointers(_Left, _Right);
     }
 
     internal static unsafe void DestroyFloatRange(float* _First, float* _Last, std.iq* _Al)
@@ -2417,7 +2417,7 @@ internal partial class Module1
 
     internal static unsafe void SwapWordBPointers(std.OpaqueWord8B** _Left, std.OpaqueWord8B** _Right)
     {
-        csk(_Left, _Right);
+        ExchangeWordBPointers(_Left, _Right);
     }
 
     internal static unsafe void DestroyWordBRange(std.OpaqueWord8B* _First, std.OpaqueWord8B* _Last, std.it* _Al)
@@ -2426,7 +2426,7 @@ internal partial class Module1
 
     internal static unsafe void SwapWordAPointers(std.OpaqueWord8A** _Left, std.OpaqueWord8A** _Right)
     {
-        csl(_Left, _Right);
+        ExchangeWordAPointers(_Left, _Right);
     }
 
     internal static unsafe void DestroyWordARange(std.OpaqueWord8A* _First, std.OpaqueWord8A* _Last, std.iv* _Al)
@@ -2439,8 +2439,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong DoubleVectorGrowCapacity(std.OpaqueBlock24D* p0, ulong _Newsize)
     {
-        ulong _Oldcapacity = crq(p0);
-        ulong _Masscapacity = cqg(p0);
+        ulong _Oldcapacity = DoubleVectorCapacity(p0);
+        ulong _Masscapacity = DoubleVectorMaxSize(p0);
         // Written as old > max - old/2 rather than old + old/2 > max, so the test itself cannot
         // overflow. When it holds, the maximum size is returned.
         if (_Oldcapacity > _Masscapacity - _Oldcapacity / 2)
@@ -2461,7 +2461,7 @@ internal partial class Module1
 
     internal static unsafe double* DoubleVectorMoveRange(std.OpaqueBlock24D* __this, double* _First, double* _Last, double* _Dest)
     {
-        return csq(_First, _Last, _Dest, DoubleVectorGetAlloc(__this));
+        return UninitializedMoveDoubles(_First, _Last, _Dest, DoubleVectorGetAlloc(__this));
     }
 
     internal static unsafe double* AllocateDoubles(std.io* p0, ulong _Count)
@@ -2476,8 +2476,8 @@ internal partial class Module1
 
     internal static unsafe ulong FloatVectorGrowCapacity(std.OpaqueBlock24E* p0, ulong _Newsize)
     {
-        ulong _Oldcapacity = crv(p0);
-        ulong _Masscapacity = cqp(p0);
+        ulong _Oldcapacity = FloatVectorCapacity(p0);
+        ulong _Masscapacity = FloatVectorMaxSize(p0);
         if (_Oldcapacity > _Masscapacity - _Oldcapacity / 2)
         {
             return _Masscapacity;
@@ -2494,7 +2494,7 @@ internal partial class Module1
 
     internal static unsafe float* FloatVectorMoveRange(std.OpaqueBlock24E* __this, float* _First, float* _Last, float* _Dest)
     {
-        return csv(_First, _Last, _Dest, FloatVectorGetAlloc(__this));
+        return UninitializedMoveFloats(_First, _Last, _Dest, FloatVectorGetAlloc(__this));
     }
 
     internal static unsafe float* AllocateFloats(std.iq* p0, ulong _Count)
@@ -2509,8 +2509,8 @@ internal partial class Module1
 
     internal static unsafe ulong WordBVectorGrowCapacity(std.OpaqueBlock24I* p0, ulong _Newsize)
     {
-        ulong _Oldcapacity = csa(p0);
-        ulong _Masscapacity = cqy(p0);
+        ulong _Oldcapacity = WordBVectorCapacity(p0);
+        ulong _Masscapacity = WordBVectorMaxSize(p0);
         if (_Oldcapacity > _Masscapacity - _Oldcapacity / 2)
         {
             return _Masscapacity;
@@ -2527,7 +2527,7 @@ internal partial class Module1
 
     internal static unsafe std.OpaqueWord8B* WordBVectorMoveRange(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _First, std.OpaqueWord8B* _Last, std.OpaqueWord8B* _Dest)
     {
-        return csz(_First, _Last, _Dest, WordBVectorGetAlloc(__this));
+        return UninitializedMoveWordBs(_First, _Last, _Dest, WordBVectorGetAlloc(__this));
     }
 
     internal static unsafe std.OpaqueWord8B* AllocateWordBs(std.it* p0, ulong _Count)
@@ -2542,8 +2542,8 @@ internal partial class Module1
 
     internal static unsafe ulong WordAVectorGrowCapacity(std.OpaqueBlock24H* p0, ulong _Newsize)
     {
-        ulong _Oldcapacity = csf(p0);
-        ulong _Masscapacity = crh(p0);
+        ulong _Oldcapacity = WordAVectorCapacity(p0);
+        ulong _Masscapacity = WordAVectorMaxSize(p0);
         if (_Oldcapacity > _Masscapacity - _Oldcapacity / 2)
         {
             return _Masscapacity;
@@ -2560,7 +2560,7 @@ internal partial class Module1
 
     internal static unsafe std.OpaqueWord8A* WordAVectorMoveRange(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _First, std.OpaqueWord8A* _Last, std.OpaqueWord8A* _Dest)
     {
-        return ctd(_First, _Last, _Dest, WordAVectorGetAlloc(__this));
+        return UninitializedMoveWordAs(_First, _Last, _Dest, WordAVectorGetAlloc(__this));
     }
 
     internal static unsafe std.OpaqueWord8A* AllocateWordAs(std.iv* p0, ulong _Count)
@@ -2581,7 +2581,7 @@ internal partial class Module1
     {
         if (*(long*)p0 != 0)
         {
-            cme((std.OpaqueBlock24H*)*(long*)p0);
+            WordAVectorTidy((std.OpaqueBlock24H*)*(long*)p0);
         }
     }
 
@@ -2589,7 +2589,7 @@ internal partial class Module1
     {
         if (*(long*)p0 != 0)
         {
-            clz((std.OpaqueBlock24I*)*(long*)p0);
+            WordBVectorTidy((std.OpaqueBlock24I*)*(long*)p0);
         }
     }
 
@@ -2597,7 +2597,7 @@ internal partial class Module1
     {
         if (*(long*)p0 != 0)
         {
-            clu((std.OpaqueBlock24E*)*(long*)p0);
+            FloatVectorTidy((std.OpaqueBlock24E*)*(long*)p0);
         }
     }
 
@@ -2605,7 +2605,7 @@ internal partial class Module1
     {
         if (*(long*)p0 != 0)
         {
-            clp((std.OpaqueBlock24D*)*(long*)p0);
+            DoubleVectorTidy((std.OpaqueBlock24D*)*(long*)p0);
         }
     }
 
@@ -2616,7 +2616,7 @@ internal partial class Module1
 
     internal static unsafe void DoubleVectorUmoveIfNoexcept(std.OpaqueBlock24D* __this, double* _First, double* _Last, double* _Dest, std.cw _0)
     {
-        csq(_First, _Last, _Dest, DoubleVectorGetAlloc(__this));
+        UninitializedMoveDoubles(_First, _Last, _Dest, DoubleVectorGetAlloc(__this));
     }
 
     internal static unsafe std.io* CopyDoubleAllocator(std.io* _Al, std.io* _0)
@@ -2639,7 +2639,7 @@ internal partial class Module1
 
     internal static unsafe void FloatVectorUmoveIfNoexcept(std.OpaqueBlock24E* __this, float* _First, float* _Last, float* _Dest, std.cw _0)
     {
-        csv(_First, _Last, _Dest, FloatVectorGetAlloc(__this));
+        UninitializedMoveFloats(_First, _Last, _Dest, FloatVectorGetAlloc(__this));
     }
 
     internal static unsafe std.iq* CopyFloatAllocator(std.iq* _Al, std.iq* _0)
@@ -2662,7 +2662,7 @@ internal partial class Module1
 
     internal static unsafe void WordBVectorUmoveIfNoexcept(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _First, std.OpaqueWord8B* _Last, std.OpaqueWord8B* _Dest, std.cw _0)
     {
-        csz(_First, _Last, _Dest, WordBVectorGetAlloc(__this));
+        UninitializedMoveWordBs(_First, _Last, _Dest, WordBVectorGetAlloc(__this));
     }
 
     internal static unsafe std.it* CopyWordBAllocator(std.it* _Al, std.it* _0)
@@ -2682,7 +2682,7 @@ internal partial class Module1
 
     internal static unsafe void WordAVectorUmoveIfNoexcept(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _First, std.OpaqueWord8A* _Last, std.OpaqueWord8A* _Dest, std.cw _0)
     {
-        ctd(_First, _Last, _Dest, WordAVectorGetAlloc(__this));
+        UninitializedMoveWordAs(_First, _Last, _Dest, WordAVectorGetAlloc(__this));
     }
 
     internal static unsafe std.iv* CopyWordAAllocator(std.iv* _Al, std.iv* _0)
@@ -2743,25 +2743,25 @@ internal partial class Module1
     internal static unsafe std.iy* ConstructDoublePairWithAlloc(std.iy* __this, std._One_then_variadic_args_t _0, std.io* _Val1)
     {
         ForwardDoubleAlloc(_Val1);
-        cqa((std.im*)__this);
+        ConstructDoubleVectorVal((std.im*)__this);
         return __this;
     }
 
     internal static unsafe double* DoubleVectorUninitializedCopy(std.OpaqueBlock24D* __this, double* _First, double* _Last, double* _Dest)
     {
-        return cub(_First, _Last, _Dest, DoubleVectorGetAlloc(__this));
+        return UninitializedCopyDoubles(_First, _Last, _Dest, DoubleVectorGetAlloc(__this));
     }
 
     /// <summary>
     /// Rejects counts whose byte size would not fit in 64 bits. The limit 0x1FFFFFFFFFFFFFFF times
     /// 8 is the largest multiple of 8 that fits, so 0x2000000000000000 elements, which would wrap
-    /// to 0 bytes, goes to bxc instead.
+    /// to 0 bytes, goes to ThrowBadArrayNewLength instead.
     /// </summary>
     internal static ulong ByteSizeForInt64s(ulong _Count)
     {
         if (_Count > 0x1FFFFFFFFFFFFFFF)
         {
-            bxc();
+            ThrowBadArrayNewLength();
         }
 
         ulong _Count_bytes;
@@ -2780,13 +2780,13 @@ internal partial class Module1
     internal static unsafe std.iz* ConstructFloatPairWithAlloc(std.iz* __this, std._One_then_variadic_args_t _0, std.iq* _Val1)
     {
         ForwardFloatAlloc(_Val1);
-        cqj((std.ip*)__this);
+        ConstructFloatVectorVal((std.ip*)__this);
         return __this;
     }
 
     internal static unsafe float* FloatVectorUninitializedCopy(std.OpaqueBlock24E* __this, float* _First, float* _Last, float* _Dest)
     {
-        return cug(_First, _Last, _Dest, FloatVectorGetAlloc(__this));
+        return UninitializedCopyFloats(_First, _Last, _Dest, FloatVectorGetAlloc(__this));
     }
 
     internal static unsafe std.OpaqueWord8B* UnwrapWordBPointer(std.OpaqueWord8B** _It)
@@ -2797,13 +2797,13 @@ internal partial class Module1
     internal static unsafe std.ja* ConstructWordBPairWithAlloc(std.ja* __this, std._One_then_variadic_args_t _0, std.it* _Val1)
     {
         ForwardWordBAlloc(_Val1);
-        cqs((std.ir*)__this);
+        ConstructWordBVectorVal((std.ir*)__this);
         return __this;
     }
 
     internal static unsafe std.OpaqueWord8B* WordBVectorUninitializedCopy(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _First, std.OpaqueWord8B* _Last, std.OpaqueWord8B* _Dest)
     {
-        return cuj(_First, _Last, _Dest, WordBVectorGetAlloc(__this));
+        return UninitializedCopyWordBs(_First, _Last, _Dest, WordBVectorGetAlloc(__this));
     }
 
     internal static unsafe std.OpaqueWord8A* UnwrapWordAPointer(std.OpaqueWord8A** _It)
@@ -2814,13 +2814,13 @@ internal partial class Module1
     internal static unsafe std.jb* ConstructWordAPairWithAlloc(std.jb* __this, std._One_then_variadic_args_t _0, std.iv* _Val1)
     {
         ForwardWordAAlloc(_Val1);
-        crb((std.iu*)__this);
+        ConstructWordAVectorVal((std.iu*)__this);
         return __this;
     }
 
     internal static unsafe std.OpaqueWord8A* WordAVectorUninitializedCopy(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _First, std.OpaqueWord8A* _Last, std.OpaqueWord8A* _Dest)
     {
-        return cum(_First, _Last, _Dest, WordAVectorGetAlloc(__this));
+        return UninitializedCopyWordAs(_First, _Last, _Dest, WordAVectorGetAlloc(__this));
     }
 
     internal static unsafe double** ForwardDoublePointer(double** _Arg)
@@ -3082,19 +3082,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Shrinking goes through cwf. Growing appends the difference as copies of _Ch, so resizing
-    /// from 3 to 5 appends two of them.
+    /// Shrinking goes through NarrowStringEos. Growing appends the difference as copies of _Ch, so
+    /// resizing from 3 to 5 appends two of them.
     /// </summary>
     internal static unsafe void ResizeNarrowString(std.dq* p0, ulong _Newsize, sbyte _Ch)
     {
-        ulong _Curr_size = cbc(p0);
+        ulong _Curr_size = NarrowStringSize(p0);
         if (_Newsize <= _Curr_size)
         {
-            cwf(p0, _Newsize);
+            NarrowStringEos(p0, _Newsize);
         }
         else
         {
-            cwg(p0, _Newsize - _Curr_size, _Ch);
+            AppendNarrowChars(p0, _Newsize - _Curr_size, _Ch);
         }
 
         return;
@@ -3117,7 +3117,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.ee* WriteString(std.ee* _Ostr, std.dq* _Str)
     {
-        return czg(_Ostr, NarrowStringData(_Str), cbc(_Str));
+        return InsertString(_Ostr, NarrowStringData(_Str), NarrowStringSize(_Str));
     }
 
     internal static unsafe sbyte* NarrowStringData(std.dq* p0)
@@ -3137,7 +3137,7 @@ internal partial class Module1
     internal static unsafe void CopyUShortArray(ushort[] x, std.OpaqueBlock24L* y)
     {
         int n = x.Length;
-        dbz(y, (ulong)n);
+        UShortVectorResize(y, (ulong)n);
         for (int i = 0; i < n; i++)
         *(ushort*)UShortVectorAtConst(y, (ulong)i) = x[i];
     }
@@ -3148,7 +3148,7 @@ internal partial class Module1
     internal static unsafe void CopyUIntArray(uint[] x, std.OpaqueBlock24K* y)
     {
         int n = x.Length;
-        dbl(y, (ulong)n);
+        UIntVectorResize(y, (ulong)n);
         for (int i = 0; i < n; i++)
         *(uint*)UIntVectorAtConst(y, (ulong)i) = x[i];
     }
@@ -3159,7 +3159,7 @@ internal partial class Module1
     internal static unsafe void CopyShortArray(short[] x, std.OpaqueBlock24G* y)
     {
         int n = x.Length;
-        dax(y, (ulong)n);
+        ShortVectorResize(y, (ulong)n);
         for (int i = 0; i < n; i++)
         *(short*)ShortVectorAtConst(y, (ulong)i) = x[i];
     }
@@ -3170,7 +3170,7 @@ internal partial class Module1
     internal static unsafe void CopyIntArray(int[] x, std.OpaqueBlock24F* y)
     {
         int n = x.Length;
-        daj(y, (ulong)n);
+        IntVectorResize(y, (ulong)n);
         for (int i = 0; i < n; i++)
         *(int*)IntVectorAtConst(y, (ulong)i) = x[i];
     }
@@ -3264,23 +3264,23 @@ internal partial class Module1
         if ((IntPtr)__this != (IntPtr)AddressOfIntVector(_Right))
         {
             PocmaInt(IntVectorGetAlloc(__this), IntVectorGetAlloc(_Right));
-            dcr((std.np*)__this, (std.np*)_Right);
+            IntVectorAssignRange((std.np*)__this, (std.np*)_Right);
         }
     }
 
     internal static unsafe void IntVectorPushBackMove(std.OpaqueBlock24F* __this, int* _Val)
     {
-        dal(__this, ForwardInt(_Val));
+        IntVectorEmplaceBackMove(__this, ForwardInt(_Val));
     }
 
     internal static unsafe void IntVectorPushBack(std.OpaqueBlock24F* __this, int* _Val)
     {
-        dan(__this, _Val);
+        IntVectorEmplaceBack(__this, _Val);
     }
 
     internal static unsafe void DestroyIntVector(std.OpaqueBlock24F* p0)
     {
-        dcu(p0);
+        IntVectorTidy(p0);
     }
 
     internal static unsafe short* ShortVectorAt(std.OpaqueBlock24G* __this, ulong _Pos)
@@ -3304,23 +3304,23 @@ internal partial class Module1
         if ((IntPtr)__this != (IntPtr)AddressOfShortVector(_Right))
         {
             PocmaShort(ShortVectorGetAlloc(__this), ShortVectorGetAlloc(_Right));
-            dcw((std.nr*)__this, (std.nr*)_Right);
+            ShortVectorAssignRange((std.nr*)__this, (std.nr*)_Right);
         }
     }
 
     internal static unsafe void ShortVectorPushBackMove(std.OpaqueBlock24G* __this, short* _Val)
     {
-        daz(__this, ForwardShortA(_Val));
+        ShortVectorEmplaceBackMove(__this, ForwardShortA(_Val));
     }
 
     internal static unsafe void ShortVectorPushBack(std.OpaqueBlock24G* __this, short* _Val)
     {
-        dbb(__this, _Val);
+        ShortVectorEmplaceBack(__this, _Val);
     }
 
     internal static unsafe void DestroyShortVector(std.OpaqueBlock24G* p0)
     {
-        dcz(p0);
+        ShortVectorTidy(p0);
     }
 
     internal static unsafe uint* UIntVectorAt(std.OpaqueBlock24K* __this, ulong _Pos)
@@ -3344,23 +3344,23 @@ internal partial class Module1
         if ((IntPtr)__this != (IntPtr)AddressOfUIntVector(_Right))
         {
             PocmaUInt(UIntVectorGetAlloc(__this), UIntVectorGetAlloc(_Right));
-            ddb((std.nu*)__this, (std.nu*)_Right);
+            UIntVectorAssignRange((std.nu*)__this, (std.nu*)_Right);
         }
     }
 
     internal static unsafe void UIntVectorPushBackMove(std.OpaqueBlock24K* __this, uint* _Val)
     {
-        dbn(__this, ForwardUIntB(_Val));
+        UIntVectorEmplaceBackMove(__this, ForwardUIntB(_Val));
     }
 
     internal static unsafe void UIntVectorPushBack(std.OpaqueBlock24K* __this, uint* _Val)
     {
-        dbp(__this, _Val);
+        UIntVectorEmplaceBack(__this, _Val);
     }
 
     internal static unsafe void DestroyUIntVector(std.OpaqueBlock24K* p0)
     {
-        dde(p0);
+        UIntVectorTidy(p0);
     }
 
     internal static unsafe ushort* UShortVectorAt(std.OpaqueBlock24L* __this, ulong _Pos)
@@ -3384,23 +3384,23 @@ internal partial class Module1
         if ((IntPtr)__this != (IntPtr)AddressOfUShortVector(_Right))
         {
             PocmaUShort(UShortVectorGetAlloc(__this), UShortVectorGetAlloc(_Right));
-            ddg((std.nw*)__this, (std.nw*)_Right);
+            UShortVectorAssignRange((std.nw*)__this, (std.nw*)_Right);
         }
     }
 
     internal static unsafe void UShortVectorPushBackMove(std.OpaqueBlock24L* __this, ushort* _Val)
     {
-        dcb(__this, ForwardUShortA(_Val));
+        UShortVectorEmplaceBackMove(__this, ForwardUShortA(_Val));
     }
 
     internal static unsafe void UShortVectorPushBack(std.OpaqueBlock24L* __this, ushort* _Val)
     {
-        dcd(__this, _Val);
+        UShortVectorEmplaceBack(__this, _Val);
     }
 
     internal static unsafe void DestroyUShortVector(std.OpaqueBlock24L* p0)
     {
-        ddj(p0);
+        UShortVectorTidy(p0);
     }
 
     internal static unsafe std.OpaqueWord8B* WordBVectorAtConst(std.OpaqueBlock24I* __this, ulong _Pos)
@@ -3548,7 +3548,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateInts(std.nq* __this, int* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count * 4);
+        DeallocateBytes(_Ptr, _Count * 4);
     }
 
     internal static unsafe std.nt* ShortAllocFromPair(std.nz* p0)
@@ -3558,7 +3558,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateShorts(std.nt* __this, short* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count * 2);
+        DeallocateBytes(_Ptr, _Count * 2);
     }
 
     internal static unsafe std.nv* UIntAllocFromPair(std.oa* p0)
@@ -3568,7 +3568,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateUInts(std.nv* __this, uint* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count * 4);
+        DeallocateBytes(_Ptr, _Count * 4);
     }
 
     internal static unsafe std.nx* UShortAllocFromPair(std.ob* p0)
@@ -3578,7 +3578,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateUShorts(std.nx* __this, ushort* _Ptr, ulong _Count)
     {
-        chw(_Ptr, _Count * 2);
+        DeallocateBytes(_Ptr, _Count * 2);
     }
 
     internal static unsafe std.np* IntVectorValAddress(std.np* _Val)
@@ -3623,7 +3623,7 @@ internal partial class Module1
     internal static unsafe std.ny* ConstructIntPairDefault(std.ny* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructIntAllocator((std.nq*)__this);
-        dgn((std.np*)__this);
+        ConstructIntVectorVal((std.np*)__this);
         return __this;
     }
 
@@ -3674,7 +3674,7 @@ internal partial class Module1
     internal static unsafe std.nz* ConstructShortPairDefault(std.nz* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructShortAllocator((std.nt*)__this);
-        dgx((std.nr*)__this);
+        ConstructShortVectorVal((std.nr*)__this);
         return __this;
     }
 
@@ -3720,7 +3720,7 @@ internal partial class Module1
     internal static unsafe std.oa* ConstructUIntPairDefault(std.oa* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructUIntAllocator((std.nv*)__this);
-        dhh((std.nu*)__this);
+        ConstructUIntVectorVal((std.nu*)__this);
         return __this;
     }
 
@@ -3771,13 +3771,13 @@ internal partial class Module1
     internal static unsafe std.ob* ConstructUShortPairDefault(std.ob* __this, std._Zero_then_variadic_args_t _0)
     {
         ConstructUShortAllocator((std.nx*)__this);
-        dhr((std.nw*)__this);
+        ConstructUShortVectorVal((std.nw*)__this);
         return __this;
     }
 
     internal static unsafe void SwapIntPointers(int** _Left, int** _Right)
     {
-        djb(_Left, _Right);
+        ExchangeIntPointers(_Left, _Right);
     }
 
     internal static unsafe void DestroyIntRange(int* _First, int* _Last, std.nq* _Al)
@@ -3786,7 +3786,7 @@ internal partial class Module1
 
     internal static unsafe void SwapShortPointers(short** _Left, short** _Right)
     {
-        djc(_Left, _Right);
+        ExchangeShortPointers(_Left, _Right);
     }
 
     internal static unsafe void DestroyShortRange(short* _First, short* _Last, std.nt* _Al)
@@ -3795,7 +3795,7 @@ internal partial class Module1
 
     internal static unsafe void SwapUIntPointers(uint** _Left, uint** _Right)
     {
-        djd(_Left, _Right);
+        ExchangeUIntPointers(_Left, _Right);
     }
 
     internal static unsafe void DestroyUIntRange(uint* _First, uint* _Last, std.nv* _Al)
@@ -3804,7 +3804,7 @@ internal partial class Module1
 
     internal static unsafe void SwapUShortPointers(ushort** _Left, ushort** _Right)
     {
-        dje(_Left, _Right);
+        ExchangeUShortPointers(_Left, _Right);
     }
 
     internal static unsafe void DestroyUShortRange(ushort* _First, ushort* _Last, std.nx* _Al)
@@ -3813,8 +3813,8 @@ internal partial class Module1
 
     internal static unsafe ulong IntVectorGrowCapacity(std.OpaqueBlock24F* p0, ulong _Newsize)
     {
-        ulong _Oldcapacity = dij(p0);
-        ulong _Masscapacity = dgu(p0);
+        ulong _Oldcapacity = IntVectorCapacity(p0);
+        ulong _Masscapacity = IntVectorMaxSize(p0);
         if (_Oldcapacity > _Masscapacity - _Oldcapacity / 2)
         {
             return _Masscapacity;
@@ -3831,12 +3831,12 @@ internal partial class Module1
 
     internal static unsafe int* IntVectorMoveRange(std.OpaqueBlock24F* __this, int* _First, int* _Last, int* _Dest)
     {
-        return djp(_First, _Last, _Dest, IntVectorGetAlloc(__this));
+        return UninitializedMoveInts(_First, _Last, _Dest, IntVectorGetAlloc(__this));
     }
 
     internal static unsafe int* IntVectorValueInit(std.OpaqueBlock24F* __this, int* _Dest, ulong _Count, std._Value_init_tag _2)
     {
-        return djr(_Dest, _Count, IntVectorGetAlloc(__this));
+        return ValueInitializeInts(_Dest, _Count, IntVectorGetAlloc(__this));
     }
 
     internal static unsafe int* AllocateInts(std.nq* p0, ulong _Count)
@@ -3851,8 +3851,8 @@ internal partial class Module1
 
     internal static unsafe ulong ShortVectorGrowCapacity(std.OpaqueBlock24G* p0, ulong _Newsize)
     {
-        ulong _Oldcapacity = dio(p0);
-        ulong _Masscapacity = dhe(p0);
+        ulong _Oldcapacity = ShortVectorCapacity(p0);
+        ulong _Masscapacity = ShortVectorMaxSize(p0);
         if (_Oldcapacity > _Masscapacity - _Oldcapacity / 2)
         {
             return _Masscapacity;
@@ -3869,12 +3869,12 @@ internal partial class Module1
 
     internal static unsafe short* ShortVectorMoveRange(std.OpaqueBlock24G* __this, short* _First, short* _Last, short* _Dest)
     {
-        return dju(_First, _Last, _Dest, ShortVectorGetAlloc(__this));
+        return UninitializedMoveShorts(_First, _Last, _Dest, ShortVectorGetAlloc(__this));
     }
 
     internal static unsafe short* ShortVectorValueInit(std.OpaqueBlock24G* __this, short* _Dest, ulong _Count, std._Value_init_tag _2)
     {
-        return djw(_Dest, _Count, ShortVectorGetAlloc(__this));
+        return ValueInitializeShorts(_Dest, _Count, ShortVectorGetAlloc(__this));
     }
 
     internal static unsafe short* AllocateShorts(std.nt* p0, ulong _Count)
@@ -3889,8 +3889,8 @@ internal partial class Module1
 
     internal static unsafe ulong UIntVectorGrowCapacity(std.OpaqueBlock24K* p0, ulong _Newsize)
     {
-        ulong _Oldcapacity = dit(p0);
-        ulong _Masscapacity = dho(p0);
+        ulong _Oldcapacity = UIntVectorCapacity(p0);
+        ulong _Masscapacity = UIntVectorMaxSize(p0);
         if (_Oldcapacity > _Masscapacity - _Oldcapacity / 2)
         {
             return _Masscapacity;
@@ -3907,12 +3907,12 @@ internal partial class Module1
 
     internal static unsafe uint* UIntVectorMoveRange(std.OpaqueBlock24K* __this, uint* _First, uint* _Last, uint* _Dest)
     {
-        return djz(_First, _Last, _Dest, UIntVectorGetAlloc(__this));
+        return UninitializedMoveUInts(_First, _Last, _Dest, UIntVectorGetAlloc(__this));
     }
 
     internal static unsafe uint* UIntVectorValueInit(std.OpaqueBlock24K* __this, uint* _Dest, ulong _Count, std._Value_init_tag _2)
     {
-        return dkb(_Dest, _Count, UIntVectorGetAlloc(__this));
+        return ValueInitializeUInts(_Dest, _Count, UIntVectorGetAlloc(__this));
     }
 
     internal static unsafe uint* AllocateUInts(std.nv* p0, ulong _Count)
@@ -3927,8 +3927,8 @@ internal partial class Module1
 
     internal static unsafe ulong UShortVectorGrowCapacity(std.OpaqueBlock24L* p0, ulong _Newsize)
     {
-        ulong _Oldcapacity = diy(p0);
-        ulong _Masscapacity = dhy(p0);
+        ulong _Oldcapacity = UShortVectorCapacity(p0);
+        ulong _Masscapacity = UShortVectorMaxSize(p0);
         if (_Oldcapacity > _Masscapacity - _Oldcapacity / 2)
         {
             return _Masscapacity;
@@ -3945,12 +3945,12 @@ internal partial class Module1
 
     internal static unsafe ushort* UShortVectorMoveRange(std.OpaqueBlock24L* __this, ushort* _First, ushort* _Last, ushort* _Dest)
     {
-        return dke(_First, _Last, _Dest, UShortVectorGetAlloc(__this));
+        return UninitializedMoveUShorts(_First, _Last, _Dest, UShortVectorGetAlloc(__this));
     }
 
     internal static unsafe ushort* UShortVectorValueInit(std.OpaqueBlock24L* __this, ushort* _Dest, ulong _Count, std._Value_init_tag _2)
     {
-        return dkg(_Dest, _Count, UShortVectorGetAlloc(__this));
+        return ValueInitializeUShorts(_Dest, _Count, UShortVectorGetAlloc(__this));
     }
 
     internal static unsafe ushort* AllocateUShorts(std.nx* p0, ulong _Count)
@@ -3965,19 +3965,19 @@ internal partial class Module1
 
     internal static unsafe std.OpaqueWord8B* WordBVectorValueInit(std.OpaqueBlock24I* __this, std.OpaqueWord8B* _Dest, ulong _Count, std._Value_init_tag _2)
     {
-        return dkj(_Dest, _Count, WordBVectorGetAlloc(__this));
+        return ValueInitializeWordBs(_Dest, _Count, WordBVectorGetAlloc(__this));
     }
 
     internal static unsafe std.OpaqueWord8A* WordAVectorValueInit(std.OpaqueBlock24H* __this, std.OpaqueWord8A* _Dest, ulong _Count, std._Value_init_tag _2)
     {
-        return dkk(_Dest, _Count, WordAVectorGetAlloc(__this));
+        return ValueInitializeWordAs(_Dest, _Count, WordAVectorGetAlloc(__this));
     }
 
     internal static unsafe void TidyUShortGuard(std.og* p0)
     {
         if (*(long*)p0 != 0)
         {
-            ddj((std.OpaqueBlock24L*)*(long*)p0);
+            UShortVectorTidy((std.OpaqueBlock24L*)*(long*)p0);
         }
     }
 
@@ -3985,7 +3985,7 @@ internal partial class Module1
     {
         if (*(long*)p0 != 0)
         {
-            dde((std.OpaqueBlock24K*)*(long*)p0);
+            UIntVectorTidy((std.OpaqueBlock24K*)*(long*)p0);
         }
     }
 
@@ -3993,7 +3993,7 @@ internal partial class Module1
     {
         if (*(long*)p0 != 0)
         {
-            dcz((std.OpaqueBlock24G*)*(long*)p0);
+            ShortVectorTidy((std.OpaqueBlock24G*)*(long*)p0);
         }
     }
 
@@ -4001,7 +4001,7 @@ internal partial class Module1
     {
         if (*(long*)p0 != 0)
         {
-            dcu((std.OpaqueBlock24F*)*(long*)p0);
+            IntVectorTidy((std.OpaqueBlock24F*)*(long*)p0);
         }
     }
 
@@ -4012,7 +4012,7 @@ internal partial class Module1
 
     internal static unsafe void IntVectorUmoveIfNoexcept(std.OpaqueBlock24F* p0, int* p1, int* p2, int* p3, std.cw _3)
     {
-        djp(p1, p2, p3, IntVectorGetAlloc(p0));
+        UninitializedMoveInts(p1, p2, p3, IntVectorGetAlloc(p0));
     }
 
     internal static unsafe std.nq* CopyIntAllocator(std.nq* _Al, std.nq* _0)
@@ -4032,7 +4032,7 @@ internal partial class Module1
 
     internal static unsafe void ShortVectorUmoveIfNoexcept(std.OpaqueBlock24G* p0, short* p1, short* p2, short* p3, std.cw _3)
     {
-        dju(p1, p2, p3, ShortVectorGetAlloc(p0));
+        UninitializedMoveShorts(p1, p2, p3, ShortVectorGetAlloc(p0));
     }
 
     internal static unsafe std.nt* CopyShortAllocator(std.nt* _Al, std.nt* _0)
@@ -4052,7 +4052,7 @@ internal partial class Module1
 
     internal static unsafe void UIntVectorUmoveIfNoexcept(std.OpaqueBlock24K* p0, uint* p1, uint* p2, uint* p3, std.cw _3)
     {
-        djz(p1, p2, p3, UIntVectorGetAlloc(p0));
+        UninitializedMoveUInts(p1, p2, p3, UIntVectorGetAlloc(p0));
     }
 
     internal static unsafe std.nv* CopyUIntAllocator(std.nv* _Al, std.nv* _0)
@@ -4072,7 +4072,7 @@ internal partial class Module1
 
     internal static unsafe void UShortVectorUmoveIfNoexcept(std.OpaqueBlock24L* p0, ushort* p1, ushort* p2, ushort* p3, std.cw _3)
     {
-        dke(p1, p2, p3, UShortVectorGetAlloc(p0));
+        UninitializedMoveUShorts(p1, p2, p3, UShortVectorGetAlloc(p0));
     }
 
     internal static unsafe std.nx* CopyUShortAllocator(std.nx* _Al, std.nx* _0)
@@ -4133,13 +4133,13 @@ internal partial class Module1
     internal static unsafe std.ny* ConstructIntPairWithAlloc(std.ny* __this, std._One_then_variadic_args_t _0, std.nq* _Val1)
     {
         ForwardIntAlloc(_Val1);
-        dgn((std.np*)__this);
+        ConstructIntVectorVal((std.np*)__this);
         return __this;
     }
 
     internal static unsafe int* IntVectorUninitializedCopy(std.OpaqueBlock24F* __this, int* _First, int* _Last, int* _Dest)
     {
-        return dlh(_First, _Last, _Dest, IntVectorGetAlloc(__this));
+        return UninitializedCopyInts(_First, _Last, _Dest, IntVectorGetAlloc(__this));
     }
 
     internal static unsafe short* UnwrapShortPointer(short** _It)
@@ -4150,13 +4150,13 @@ internal partial class Module1
     internal static unsafe std.nz* ConstructShortPairWithAlloc(std.nz* __this, std._One_then_variadic_args_t _0, std.nt* _Val1)
     {
         ForwardShortAlloc(_Val1);
-        dgx((std.nr*)__this);
+        ConstructShortVectorVal((std.nr*)__this);
         return __this;
     }
 
     internal static unsafe short* ShortVectorUninitializedCopy(std.OpaqueBlock24G* __this, short* _First, short* _Last, short* _Dest)
     {
-        return dlo(_First, _Last, _Dest, ShortVectorGetAlloc(__this));
+        return UninitializedCopyShorts(_First, _Last, _Dest, ShortVectorGetAlloc(__this));
     }
 
     internal static unsafe uint* UnwrapUIntPointer(uint** _It)
@@ -4167,13 +4167,13 @@ internal partial class Module1
     internal static unsafe std.oa* ConstructUIntPairWithAlloc(std.oa* __this, std._One_then_variadic_args_t _0, std.nv* _Val1)
     {
         ForwardUIntAlloc(_Val1);
-        dhh((std.nu*)__this);
+        ConstructUIntVectorVal((std.nu*)__this);
         return __this;
     }
 
     internal static unsafe uint* UIntVectorUninitializedCopy(std.OpaqueBlock24K* __this, uint* _First, uint* _Last, uint* _Dest)
     {
-        return dlv(_First, _Last, _Dest, UIntVectorGetAlloc(__this));
+        return UninitializedCopyUInts(_First, _Last, _Dest, UIntVectorGetAlloc(__this));
     }
 
     internal static unsafe ushort* UnwrapUShortPointer(ushort** _It)
@@ -4184,13 +4184,13 @@ internal partial class Module1
     internal static unsafe std.ob* ConstructUShortPairWithAlloc(std.ob* __this, std._One_then_variadic_args_t _0, std.nx* _Val1)
     {
         ForwardUShortAlloc(_Val1);
-        dhr((std.nw*)__this);
+        ConstructUShortVectorVal((std.nw*)__this);
         return __this;
     }
 
     internal static unsafe ushort* UShortVectorUninitializedCopy(std.OpaqueBlock24L* __this, ushort* _First, ushort* _Last, ushort* _Dest)
     {
-        return dmc(_First, _Last, _Dest, UShortVectorGetAlloc(__this));
+        return UninitializedCopyUShorts(_First, _Last, _Dest, UShortVectorGetAlloc(__this));
     }
 
     internal static unsafe int** ForwardIntPointer(int** _Arg)
@@ -4254,16 +4254,16 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Default-constructs an 8-byte word in place with cna.
+    /// Default-constructs an 8-byte word in place with ConstructWordB.
     /// </summary>
     internal static unsafe void ConstructWordBDefault(std.it* p0, std.OpaqueWord8B* p1)
     {
-        cna((std.OpaqueWord8B*)@new(8, VoidifyWordB(p1)));
+        ConstructWordB((std.OpaqueWord8B*)@new(8, VoidifyWordB(p1)));
     }
 
     internal static unsafe void ConstructWordADefault(std.iv* p0, std.OpaqueWord8A* p1)
     {
-        cgo((std.OpaqueWord8A*)@new(8, VoidifyWordA(p1)));
+        ConstructWordA((std.OpaqueWord8A*)@new(8, VoidifyWordA(p1)));
     }
 
     internal static unsafe int* ForwardIntC(int* _Arg)

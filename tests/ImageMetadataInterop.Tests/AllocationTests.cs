@@ -14,7 +14,7 @@ public unsafe class AllocationTests
         Assert.InRange((long)block - start, 8, 8 + 31);
         block[0] = 1;
         block[4999] = 2;
-        Module1.chw(block, 5000);
+        Module1.DeallocateBytes(block, 5000);
 
         int* ints = Module1.AllocateInts(null, 1024);
         Assert.Equal(0L, (long)ints % 32);
@@ -22,7 +22,7 @@ public unsafe class AllocationTests
 
         byte* small = (byte*)Module1.AllocateAligned(4095);
         small[4094] = 3;
-        Module1.chw(small, 4095);
+        Module1.DeallocateBytes(small, 4095);
 
         var error = Assert.Throws<SEHException>(() => Module1.AllocateInts(null, 0x4000000000000000));
         Assert.Equal("bad array new length", error.Message);

@@ -39,6 +39,6 @@ public unsafe class ImageTests
         fixed (byte* bytes = new byte[] { 1, 2, 3, 4 })
             Module1.OpenImage(&image, bytes, 4);
         Assert.True(Module1.ImagePtrGet(&image) == null);
-        Module1.bzt(&image);
+        Module1.DestroyImagePtr(&image);
     }
 }

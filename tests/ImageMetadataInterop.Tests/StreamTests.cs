@@ -23,14 +23,14 @@ public unsafe class StreamTests
 
         std.dq s;
         Module1.ConstructNarrowPairDefault((std.gp*)&s, default);
-        Module1.ccq(&s);
+        Module1.TidyInitNarrowString(&s);
         var bytes = Marshal.StringToHGlobalAnsi(text);
         Module1.AssignNarrowString(&s, (sbyte*)bytes);
         Marshal.FreeHGlobal(bytes);
 
         Assert.True(Module1.WriteString(&os, &s) == &os);
         ios = *Ios(&os);
-        Module1.ccp(&s);
+        Module1.TidyDeallocateNarrowString(&s);
         string result = new string(buffer, 0, size, Encoding.ASCII).TrimEnd('\0');
         Module1.DestroyOstream(&os);
         Module1.DestroyStreambuf(&sb);

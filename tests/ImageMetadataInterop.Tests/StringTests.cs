@@ -6,18 +6,18 @@ public unsafe class StringTests
     static void NewNarrow(std.dq* s)
     {
         Module1.ConstructNarrowPairDefault((std.gp*)s, default);
-        Module1.ccq(s);
+        Module1.TidyInitNarrowString(s);
     }
 
     static void NewWide(std.dr* s)
     {
         Module1.ConstructWidePairDefault((std.go*)s, default);
-        Module1.cci(s);
+        Module1.TidyInitWideString(s);
     }
 
     static void Destroy(std.dq* s)
     {
-        Module1.ccp(s);
+        Module1.TidyDeallocateNarrowString(s);
         Module1.DestroyNarrowStringPair((std.gp*)s);
     }
 
@@ -43,7 +43,7 @@ public unsafe class StringTests
         Assert.Equal("abcxx", Module1.ToClrString(&s));
         Module1.ResizeNarrowString(&s, 2, (sbyte)'x');
         Assert.Equal("ab", Module1.ToClrString(&s));
-        Assert.Equal(2UL, Module1.cbc(&s));
+        Assert.Equal(2UL, Module1.NarrowStringSize(&s));
 
         string forty = new string('q', 39) + "!";
         Assign(&s, forty);
@@ -56,7 +56,7 @@ public unsafe class StringTests
         Module1.MoveAssignNarrowString(&t, &s, default);
         Assert.Equal(forty, Module1.ToClrString(&t));
         Assert.Equal("", Module1.ToClrString(&s));
-        Assert.Equal(0UL, Module1.cbc(&s));
+        Assert.Equal(0UL, Module1.NarrowStringSize(&s));
         Assert.Equal(15UL, Capacity(&s));
 
         Destroy(&t);
@@ -82,7 +82,7 @@ public unsafe class StringTests
         Assert.Equal("0123456789abcdef" + new string('-', 24) + new string('+', 8), Module1.ToClrString(&s));
 
         // The source may be the string's own text.
-        Module1.ccs(&s, Module1.StringCStr(&s) + 10, 6);
+        Module1.AssignNarrowStringCount(&s, Module1.StringCStr(&s) + 10, 6);
         Assert.Equal("abcdef", Module1.ToClrString(&s));
         Assert.Equal(70UL, Capacity(&s));
         Destroy(&s);

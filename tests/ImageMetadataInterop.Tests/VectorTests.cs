@@ -64,15 +64,15 @@ public unsafe class VectorTests
         std.OpaqueBlock24F ints;
         Module1.ConstructIntPairDefault((std.ny*)&ints, default);
         Module1.CopyIntArray(new[] { 1, 2 }, &ints);
-        Module1.daj(&ints, 10);
+        Module1.IntVectorResize(&ints, 10);
         Assert.Equal(10, Capacity(&ints, 4));
         Assert.Equal(new[] { 1, 2, 0, 0 }, new[] { *Module1.IntVectorAt(&ints, 0), *Module1.IntVectorAt(&ints, 1), *Module1.IntVectorAt(&ints, 2), *Module1.IntVectorAt(&ints, 9) });
         *Module1.IntVectorAt(&ints, 5) = 42;
-        Module1.daj(&ints, 4);
-        Module1.daj(&ints, 6);
+        Module1.IntVectorResize(&ints, 4);
+        Module1.IntVectorResize(&ints, 6);
         Assert.Equal(0, *Module1.IntVectorAt(&ints, 5));
         Assert.Equal(10, Capacity(&ints, 4));
-        Module1.daj(&ints, 16);
+        Module1.IntVectorResize(&ints, 16);
         Assert.Equal(16, Capacity(&ints, 4));
         Module1.DestroyIntVector(&ints);
     }
