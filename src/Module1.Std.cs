@@ -1284,7 +1284,7 @@ internal partial class Module1
     /// ~auto_ptr: deletes the image through the scalar deleting destructor in slot 0 of its vtable,
     /// with flag 1 so that the object's memory goes too.
     /// </summary>
-    internal static unsafe void DestroyImagePtr(std.eg* __this)
+    internal static unsafe void DestroyImagePtr(std.ImageAutoPtr* __this)
     {
         Exiv2.Image* _Ptr = ImagePtrGet(__this);
         if (_Ptr != null)
@@ -1298,28 +1298,28 @@ internal partial class Module1
     /// the left unless the stream is left-adjusted, then resets the width. The basic_ios lies at
     /// the offset that the second int of the virtual-base table, the stream's first word, gives.
     /// </summary>
-    internal static unsafe std.ee* InsertString(std.ee* _Ostr, sbyte* _Data, ulong _Size)
+    internal static unsafe std.ostream* InsertString(std.ostream* _Ostr, sbyte* _Data, ulong _Size)
     {
-        std.ft* _Ios = (std.ft*)((byte*)_Ostr + *((int*)*(long*)_Ostr + 1));
+        std.ios* _Ios = (std.ios*)((byte*)_Ostr + *((int*)*(long*)_Ostr + 1));
         std.ios_base* _Base = (std.ios_base*)_Ios;
         int _State = 0;
-        long _Width = IosBasePrecision(_Base);
+        long _Width = IosBaseWidth(_Base);
         ulong _Pad = _Width <= 0 || (ulong)_Width <= _Size ? 0 : (ulong)_Width - _Size;
 
         // The sentry flushes a tied stream first.
-        if (IosBaseTest1(_Base) && IosTie(_Ios) != null && IosTie(_Ios) != _Ostr)
+        if (IosBaseGood(_Base) && IosTie(_Ios) != null && IosTie(_Ios) != _Ostr)
         {
             OstreamFlush(IosTie(_Ios));
         }
 
-        if (!IosBaseTest1(_Base))
+        if (!IosBaseGood(_Base))
         {
             _State |= 4;
         }
         else
         {
             // adjustfield is 0x1C0, and left is 0x40.
-            if ((IosBaseGetInt(_Base) & 0x1C0) != 0x40)
+            if ((IosBaseFlags(_Base) & 0x1C0) != 0x40)
             {
                 for (; _Pad > 0; _Pad--)
                 {
@@ -1347,7 +1347,7 @@ internal partial class Module1
                 }
             }
 
-            IosBasePrecision(_Base, 0);
+            IosBaseWidth(_Base, 0);
         }
 
         IosSetState(_Ios, _State, false);

@@ -87,11 +87,11 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ushort* GetWideMonths(std._Locinfo* __this);
 
-    [DllImport("msvcstub", EntryPoint = "IosBaseTest1", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcstub", EntryPoint = "IosBaseGood", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool IosBaseTest1(std.ios_base* __this);
+    internal static extern unsafe bool IosBaseGood(std.ios_base* __this);
 
     [DllImport("msvcstub", EntryPoint = "IosBaseTest2", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -105,175 +105,175 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool IosBaseTest3(std.ios_base* __this);
 
-    [DllImport("msvcstub", EntryPoint = "IosBaseGetInt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcstub", EntryPoint = "IosBaseFlags", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int IosBaseGetInt(std.ios_base* __this);
+    internal static extern unsafe int IosBaseFlags(std.ios_base* __this);
 
-    [DllImport("msvcstub", EntryPoint = "IosBasePrecision", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcstub", EntryPoint = "IosBaseWidth", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long IosBasePrecision(std.ios_base* __this);
+    internal static extern unsafe long IosBaseWidth(std.ios_base* __this);
 
-    [DllImport("msvcstub", EntryPoint = "IosBasePrecisionSet", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcstub", EntryPoint = "IosBaseWidthSet", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long IosBasePrecision(std.ios_base* __this, long _Pos);
+    internal static extern unsafe long IosBaseWidth(std.ios_base* __this, long _Pos);
 
     [DllImport("msvcstub", EntryPoint = "DestroyIstream", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DestroyIstream(std.fq* __this);
+    internal static extern unsafe void DestroyIstream(std.istream* __this);
 
     [DllImport("msvcstub", EntryPoint = "DestroyOstream", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DestroyOstream(std.ee* __this);
+    internal static extern unsafe void DestroyOstream(std.ostream* __this);
 
     [DllImport("msvcstub", EntryPoint = "DestroyIos", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DestroyIos(std.ft* __this);
+    internal static extern unsafe void DestroyIos(std.ios* __this);
 
     [DllImport("msvcstub", EntryPoint = "DestroyStreambuf", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DestroyStreambuf(std.gb* __this);
+    internal static extern unsafe void DestroyStreambuf(std.streambuf* __this);
 
     [DllImport("msvcstub", EntryPoint = "ConstructOstream", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* ConstructOstream(std.ee* __this, std.gb* _Sb, [MarshalAs(UnmanagedType.U1)] bool _Willsucceed, int _SortFlag);
+    internal static extern unsafe std.ostream* ConstructOstream(std.ostream* __this, std.streambuf* _Sb, [MarshalAs(UnmanagedType.U1)] bool _Willsucceed, int _SortFlag);
 
     [DllImport("msvcstub", EntryPoint = "ConstructIos", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ft* ConstructIos(std.ft* __this);
+    internal static extern unsafe std.ios* ConstructIos(std.ios* __this);
 
     [DllImport("msvcstub", EntryPoint = "StreambufPtr1", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* StreambufPtr1(std.gb* __this);
+    internal static extern unsafe sbyte* StreambufPtr1(std.streambuf* __this);
 
     [DllImport("msvcstub", EntryPoint = "StreambufSetp", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void StreambufSetp(std.gb* __this, sbyte* _Newfirst, sbyte* _Newnext, sbyte* _Newlast);
+    internal static extern unsafe void StreambufSetp(std.streambuf* __this, sbyte* _Newfirst, sbyte* _Newnext, sbyte* _Newlast);
 
     [DllImport("msvcstub", EntryPoint = "StreambufPtr2", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* StreambufPtr2(std.gb* __this);
+    internal static extern unsafe sbyte* StreambufPtr2(std.streambuf* __this);
 
     [DllImport("msvcstub", EntryPoint = "StreambufSetg", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void StreambufSetg(std.gb* __this, sbyte* _Newfirst, sbyte* _Newnext, sbyte* _Newlast);
+    internal static extern unsafe void StreambufSetg(std.streambuf* __this, sbyte* _Newfirst, sbyte* _Newnext, sbyte* _Newlast);
 
     [DllImport("msvcstub", EntryPoint = "StreambufSetMode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void StreambufSetMode(std.gb* __this, int _Newmode);
+    internal static extern unsafe void StreambufSetMode(std.streambuf* __this, int _Newmode);
 
     [DllImport("msvcstub", EntryPoint = "StreambufPtr3", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* StreambufPtr3(std.gb* __this);
+    internal static extern unsafe sbyte* StreambufPtr3(std.streambuf* __this);
 
     [DllImport("msvcstub", EntryPoint = "StreambufPtr4", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* StreambufPtr4(std.gb* __this);
+    internal static extern unsafe sbyte* StreambufPtr4(std.streambuf* __this);
 
     [DllImport("msvcstub", EntryPoint = "StreambufPtr5", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* StreambufPtr5(std.gb* __this);
+    internal static extern unsafe sbyte* StreambufPtr5(std.streambuf* __this);
 
     [DllImport("msvcstub", EntryPoint = "StreambufPtr6", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* StreambufPtr6(std.gb* __this);
+    internal static extern unsafe sbyte* StreambufPtr6(std.streambuf* __this);
 
     [DllImport("msvcstub", EntryPoint = "StreambufSetp2", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void StreambufSetp(std.gb* __this, sbyte* _Newfirst, sbyte* _Newnext);
+    internal static extern unsafe void StreambufSetp(std.streambuf* __this, sbyte* _Newfirst, sbyte* _Newnext);
 
     [DllImport("msvcstub", EntryPoint = "ConstructStreambuf", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.gb* ConstructStreambuf(std.gb* __this);
+    internal static extern unsafe std.streambuf* ConstructStreambuf(std.streambuf* __this);
 
     [DllImport("msvcstub", EntryPoint = "IosSetState", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void IosSetState(std.ft* __this, int _Nstate, [MarshalAs(UnmanagedType.U1)] bool _Reraise);
+    internal static extern unsafe void IosSetState(std.ios* __this, int _Nstate, [MarshalAs(UnmanagedType.U1)] bool _Reraise);
 
     [DllImport("msvcstub", EntryPoint = "StreambufPtr7", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* StreambufPtr7(std.gb* __this);
+    internal static extern unsafe sbyte* StreambufPtr7(std.streambuf* __this);
 
     [DllImport("msvcstub", EntryPoint = "StreambufPutChar", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int StreambufPutChar(std.gb* __this, sbyte _Ch);
+    internal static extern unsafe int StreambufPutChar(std.streambuf* __this, sbyte _Ch);
 
     [DllImport("msvcstub", EntryPoint = "IstreamReadDouble", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.fq* IstreamRead(std.fq* __this, double* _Val);
+    internal static extern unsafe std.istream* IstreamRead(std.istream* __this, double* _Val);
 
     [DllImport("msvcstub", EntryPoint = "IstreamReadFloat", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.fq* IstreamRead(std.fq* __this, float* _Val);
+    internal static extern unsafe std.istream* IstreamRead(std.istream* __this, float* _Val);
 
     [DllImport("msvcstub", EntryPoint = "OstreamWriteDouble", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* OstreamWrite(std.ee* __this, double _Val);
+    internal static extern unsafe std.ostream* OstreamWrite(std.ostream* __this, double _Val);
 
     [DllImport("msvcstub", EntryPoint = "OstreamWriteFloat", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* OstreamWrite(std.ee* __this, float _Val);
+    internal static extern unsafe std.ostream* OstreamWrite(std.ostream* __this, float _Val);
 
     [DllImport("msvcstub", EntryPoint = "IosGetChar", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte IosGetChar(std.ft* __this);
+    internal static extern unsafe sbyte IosGetChar(std.ios* __this);
 
     [DllImport("msvcstub", EntryPoint = "IosRdbuf", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.gb* IosRdbuf(std.ft* __this);
+    internal static extern unsafe std.streambuf* IosRdbuf(std.ios* __this);
 
     [DllImport("msvcstub", EntryPoint = "StreambufTransfer", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long StreambufTransfer(std.gb* __this, sbyte* _Ptr, long _Diff);
+    internal static extern unsafe long StreambufTransfer(std.streambuf* __this, sbyte* _Ptr, long _Diff);
 
     [DllImport("msvcstub", EntryPoint = "ConstructIstream", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.fq* ConstructIstream(std.fq* __this, std.gb* _Sb, [MarshalAs(UnmanagedType.U1)] bool _Provide_eof, int _Precision);
+    internal static extern unsafe std.istream* ConstructIstream(std.istream* __this, std.streambuf* _Sb, [MarshalAs(UnmanagedType.U1)] bool _Provide_eof, int _Precision);
 
     [DllImport("msvcstub", EntryPoint = "OstreamFlush", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* OstreamFlush(std.ee* __this);
+    internal static extern unsafe std.ostream* OstreamFlush(std.ostream* __this);
 
     [DllImport("msvcstub", EntryPoint = "OstreamSuffix", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void OstreamSuffix(std.ee* p0);
+    internal static extern unsafe void OstreamSuffix(std.ostream* p0);
 
     [DllImport("msvcstub", EntryPoint = "IosTie", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* IosTie(std.ft* __this);
+    internal static extern unsafe std.ostream* IosTie(std.ios* __this);
 
     [DllImport("msvcstub", EntryPoint = "UncaughtException", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -283,11 +283,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* OstreamWriteWord(std.ee* __this, std.OpaqueWord8A* _Val);
+    internal static extern unsafe std.ostream* OstreamWriteWord(std.ostream* __this, std.OpaqueWord8A* _Val);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.fq* IstreamReadWord(std.fq* __this, std.OpaqueWord8A* _Val);
+    internal static extern unsafe std.istream* IstreamReadWord(std.istream* __this, std.OpaqueWord8A* _Val);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -296,11 +296,11 @@ internal partial class Module1
     [DllImport("msvcstub", EntryPoint = "ConstructFpos", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.jg* ConstructFpos(std.jg* __this, long num);
+    internal static extern unsafe std.streampos* ConstructFpos(std.streampos* __this, long num);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* OstreamWriteWord(std.ee* __this, std.OpaqueWord8B* _Val);
+    internal static extern unsafe std.ostream* OstreamWriteWord(std.ostream* __this, std.OpaqueWord8B* _Val);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -308,7 +308,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.fq* IstreamReadWord(std.fq* __this, std.OpaqueWord8B* _Val);
+    internal static extern unsafe std.istream* IstreamReadWord(std.istream* __this, std.OpaqueWord8B* _Val);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -337,7 +337,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ey* CreateValue(std.ey* _ret, Exiv2.TypeId typeId);
+    internal static extern unsafe std.ValueAutoPtr* CreateValue(std.ValueAutoPtr* _ret, Exiv2.TypeId typeId);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -387,7 +387,7 @@ internal partial class Module1
     [DllImport("exiv2stub", EntryPoint = "OpenImage", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.eg* OpenImage(std.eg* __this, byte* buf, int size);
+    internal static extern unsafe std.ImageAutoPtr* OpenImage(std.ImageAutoPtr* __this, byte* buf, int size);
 
     [DllImport("msvcstub", EntryPoint = "__CxxUnregisterExceptionObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -416,7 +416,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.eg* OpenImage(std.eg* __this, std.dr* nameStr, [MarshalAs(UnmanagedType.U1)] bool useHomewards);
+    internal static extern unsafe std.ImageAutoPtr* OpenImage(std.ImageAutoPtr* __this, std.dr* nameStr, [MarshalAs(UnmanagedType.U1)] bool useHomewards);
 
     [DllImport("msvcstub", EntryPoint = "GetFileAttributesW", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -574,42 +574,42 @@ internal partial class Module1
     [DllImport("msvcstub", EntryPoint = "IstreamReadUInt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.fq* IstreamRead(std.fq* p0, uint* p1);
+    internal static extern unsafe std.istream* IstreamRead(std.istream* p0, uint* p1);
 
     [DllImport("msvcstub", EntryPoint = "IstreamReadInt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.fq* IstreamRead(std.fq* p0, int* p1);
+    internal static extern unsafe std.istream* IstreamRead(std.istream* p0, int* p1);
 
     [DllImport("msvcstub", EntryPoint = "IstreamReadUShort", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.fq* IstreamRead(std.fq* p0, ushort* p1);
+    internal static extern unsafe std.istream* IstreamRead(std.istream* p0, ushort* p1);
 
     [DllImport("msvcstub", EntryPoint = "IstreamReadShort", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.fq* IstreamRead(std.fq* p0, short* p1);
+    internal static extern unsafe std.istream* IstreamRead(std.istream* p0, short* p1);
 
     [DllImport("msvcstub", EntryPoint = "OstreamWriteUInt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* OstreamWrite(std.ee* p0, uint p1);
+    internal static extern unsafe std.ostream* OstreamWrite(std.ostream* p0, uint p1);
 
     [DllImport("msvcstub", EntryPoint = "OstreamWriteInt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* OstreamWrite(std.ee* p0, int p1);
+    internal static extern unsafe std.ostream* OstreamWrite(std.ostream* p0, int p1);
 
     [DllImport("msvcstub", EntryPoint = "OstreamWriteUShort", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* OstreamWrite(std.ee* p0, ushort p1);
+    internal static extern unsafe std.ostream* OstreamWrite(std.ostream* p0, ushort p1);
 
     [DllImport("msvcstub", EntryPoint = "OstreamWriteShort", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ee* OstreamWrite(std.ee* p0, short p1);
+    internal static extern unsafe std.ostream* OstreamWrite(std.ostream* p0, short p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -946,7 +946,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ImageWrapper* ConstructImageWrapper(ImageWrapper* __this)
     {
-        ImagePtrInit((std.eg*)__this, (Exiv2.Image*)null);
+        ImagePtrInit((std.ImageAutoPtr*)__this, (Exiv2.Image*)null);
         return __this;
     }
 
@@ -967,7 +967,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyImageWrapper(ImageWrapper* __this)
     {
-        DestroyImagePtr((std.eg*)__this);
+        DestroyImagePtr((std.ImageAutoPtr*)__this);
     }
 
     /// <summary>
@@ -988,12 +988,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe Exiv2.Image* ImagePtrGet(std.eg* __this)
+    internal static unsafe Exiv2.Image* ImagePtrGet(std.ImageAutoPtr* __this)
     {
         return (Exiv2.Image*)*(long*)__this;
     }
 
-    internal static unsafe Exiv2.Image* ImagePtrArrow(std.eg* __this)
+    internal static unsafe Exiv2.Image* ImagePtrArrow(std.ImageAutoPtr* __this)
     {
         return ImagePtrGet(__this);
     }
@@ -1001,7 +1001,7 @@ internal partial class Module1
     /// <summary>
     /// The smart pointer is a single 8-byte slot holding the raw image pointer.
     /// </summary>
-    internal static unsafe std.eg* ImagePtrInit(std.eg* __this, Exiv2.Image* _Ptr)
+    internal static unsafe std.ImageAutoPtr* ImagePtrInit(std.ImageAutoPtr* __this, Exiv2.Image* _Ptr)
     {
         *(long*)__this = (long)_Ptr;
         return __this;
@@ -1092,12 +1092,12 @@ internal partial class Module1
         return (std.OpaqueWord8A*)(*(long*)(std.iu*)__this + (long)(_Pos * 8));
     }
 
-    internal static unsafe Exiv2.Value* ValuePtrGet(std.ey* p0)
+    internal static unsafe Exiv2.Value* ValuePtrGet(std.ValueAutoPtr* p0)
     {
         return (Exiv2.Value*)*(long*)p0;
     }
 
-    internal static unsafe Exiv2.Value* ValuePtrArrow(std.ey* p0)
+    internal static unsafe Exiv2.Value* ValuePtrArrow(std.ValueAutoPtr* p0)
     {
         return ValuePtrGet(p0);
     }
@@ -1810,7 +1810,7 @@ internal partial class Module1
         return (std.OpaqueWord8B*)*(long*)p0;
     }
 
-    internal static unsafe std.bs* ImageAutoPtrRefInit(std.bs* __this, Exiv2.Image* _Right)
+    internal static unsafe std.ImageAutoPtrRef* ImageAutoPtrRefInit(std.ImageAutoPtrRef* __this, Exiv2.Image* _Right)
     {
         *(long*)__this = (long)_Right;
         return __this;
@@ -1940,7 +1940,7 @@ internal partial class Module1
         WordAVectorTidy(p0);
     }
 
-    internal static unsafe std.bi* ValueAutoPtrRefInit(std.bi* __this, Exiv2.Value* _Right)
+    internal static unsafe std.ValueAutoPtrRef* ValueAutoPtrRefInit(std.ValueAutoPtrRef* __this, Exiv2.Value* _Right)
     {
         *(long*)__this = (long)_Right;
         return __this;
@@ -2577,7 +2577,7 @@ internal partial class Module1
     /// Tidies the guarded vector only if the guard still holds a pointer. A guard that has been
     /// cleared means the operation succeeded and the vector is kept.
     /// </summary>
-    internal static unsafe void TidyWordAGuard(std.jn* p0)
+    internal static unsafe void TidyWordAGuard(std.WordATidyGuard* p0)
     {
         if (*(long*)p0 != 0)
         {
@@ -2585,7 +2585,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void TidyWordBGuard(std.jo* p0)
+    internal static unsafe void TidyWordBGuard(std.WordBTidyGuard* p0)
     {
         if (*(long*)p0 != 0)
         {
@@ -2593,7 +2593,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void TidyFloatGuard(std.jp* p0)
+    internal static unsafe void TidyFloatGuard(std.FloatTidyGuard* p0)
     {
         if (*(long*)p0 != 0)
         {
@@ -2601,7 +2601,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void TidyDoubleGuard(std.jq* p0)
+    internal static unsafe void TidyDoubleGuard(std.DoubleTidyGuard* p0)
     {
         if (*(long*)p0 != 0)
         {
@@ -3068,7 +3068,7 @@ internal partial class Module1
         return (byte*)(*(long*)(std.op*)__this + (long)_Pos);
     }
 
-    internal static unsafe std.ey* ValuePtrInit(std.ey* p0, Exiv2.Value* _Ptr)
+    internal static unsafe std.ValueAutoPtr* ValuePtrInit(std.ValueAutoPtr* p0, Exiv2.Value* _Ptr)
     {
         *(long*)p0 = (long)_Ptr;
         return p0;
@@ -3115,7 +3115,7 @@ internal partial class Module1
     /// <summary>
     /// Passes the explicit size, so the written text can contain zero bytes.
     /// </summary>
-    internal static unsafe std.ee* WriteString(std.ee* _Ostr, std.dq* _Str)
+    internal static unsafe std.ostream* WriteString(std.ostream* _Ostr, std.dq* _Str)
     {
         return InsertString(_Ostr, NarrowStringData(_Str), NarrowStringSize(_Str));
     }
@@ -3973,7 +3973,7 @@ internal partial class Module1
         return ValueInitializeWordAs(_Dest, _Count, WordAVectorGetAlloc(__this));
     }
 
-    internal static unsafe void TidyUShortGuard(std.og* p0)
+    internal static unsafe void TidyUShortGuard(std.UShortTidyGuard* p0)
     {
         if (*(long*)p0 != 0)
         {
@@ -3981,7 +3981,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void TidyUIntGuard(std.oh* p0)
+    internal static unsafe void TidyUIntGuard(std.UIntTidyGuard* p0)
     {
         if (*(long*)p0 != 0)
         {
@@ -3989,7 +3989,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void TidyShortGuard(std.oi* p0)
+    internal static unsafe void TidyShortGuard(std.ShortTidyGuard* p0)
     {
         if (*(long*)p0 != 0)
         {
@@ -3997,7 +3997,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void TidyIntGuard(std.oj* p0)
+    internal static unsafe void TidyIntGuard(std.IntTidyGuard* p0)
     {
         if (*(long*)p0 != 0)
         {

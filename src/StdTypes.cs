@@ -156,28 +156,28 @@ namespace std
 
     // _Tidy_guard of each vector, same order: the vector to tidy, or null.
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct jq { }
+    internal struct DoubleTidyGuard { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct jp { }
+    internal struct FloatTidyGuard { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct oj { }
+    internal struct IntTidyGuard { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct oi { }
+    internal struct ShortTidyGuard { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct jn { }
+    internal struct WordATidyGuard { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct jo { }
+    internal struct WordBTidyGuard { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct oh { }
+    internal struct UIntTidyGuard { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct og { }
+    internal struct UShortTidyGuard { }
 
     // Iterators, one pointer each: Iptcdatum (eh, bt), the vectors (ic ie nl nm ig ih nn no),
     // Xmpdatum (mz, na) and the Exifdatum list (el, bu, gx).
@@ -260,30 +260,30 @@ namespace std
 
     // auto_ptr<Image> and its auto_ptr_ref, auto_ptr<Value> and its auto_ptr_ref.
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct eg { }
+    internal struct ImageAutoPtr { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct bs { }
+    internal struct ImageAutoPtrRef { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct ey { }
+    internal struct ValueAutoPtr { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct bi { }
+    internal struct ValueAutoPtrRef { }
 
     // Streams, sized as the runtime stand-in (stubs/msvc) keeps them: an ostream or istream is its
     // virtual-base table pointer followed by its basic_ios.
     [StructLayout(LayoutKind.Sequential, Size = 48)]
-    internal struct ee { }
+    internal struct ostream { }
 
     [StructLayout(LayoutKind.Sequential, Size = 48)]
-    internal struct fq { }
+    internal struct istream { }
 
     [StructLayout(LayoutKind.Sequential, Size = 40)]
-    internal struct ft { }
+    internal struct ios { }
 
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct gb { }
+    internal struct streambuf { }
 
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct ios_base
@@ -293,7 +293,7 @@ namespace std
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct jg { }
+    internal struct streampos { }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct _Locinfo { }

@@ -4,7 +4,7 @@
  * Microsoft runtime does. It is not that runtime: it holds only what the module's code and its
  * tests call, and its stream objects keep only what those members read and write.
  *
- * Layouts (the C# side sizes std.ee, std.ft, std.gb and std.ios_base to match):
+ * Layouts (the C# side sizes std.ostream, std.ios, std.streambuf and std.ios_base to match):
  *   streambuf   the put area: first, next, last                              24 bytes
  *   ios_base    state, flags, width                                           16 bytes
  *   basic_ios   ios_base, the streambuf, the tied ostream, the fill character 40 bytes
@@ -236,15 +236,15 @@ EXPORT ostream *IosTie(basic_ios *ios) { return ios->tie; }
 EXPORT char IosGetChar(basic_ios *ios) { return ios->fill; }
 
 /* good() */
-EXPORT char IosBaseTest1(ios_base *base) { return base->state == goodbit; }
+EXPORT char IosBaseGood(ios_base *base) { return base->state == goodbit; }
 
 /* flags() */
-EXPORT int IosBaseGetInt(ios_base *base) { return base->flags; }
+EXPORT int IosBaseFlags(ios_base *base) { return base->flags; }
 
 /* width(), and width(n), which answers the old width. */
-EXPORT int64_t IosBasePrecision(ios_base *base) { return base->width; }
+EXPORT int64_t IosBaseWidth(ios_base *base) { return base->width; }
 
-EXPORT int64_t IosBasePrecisionSet(ios_base *base, int64_t width)
+EXPORT int64_t IosBaseWidthSet(ios_base *base, int64_t width)
 {
     int64_t old = base->width;
     base->width = width;

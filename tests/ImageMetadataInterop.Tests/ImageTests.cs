@@ -20,13 +20,13 @@ public unsafe class ImageTests
     public void ImageHandlesFreeTheirImage()
     {
         ImageWrapper* empty = NewWrapper();
-        Assert.True(Module1.ImagePtrGet((std.eg*)empty) == null);
+        Assert.True(Module1.ImagePtrGet((std.ImageAutoPtr*)empty) == null);
         Module1.FreeImage((HIMAGE__*)empty);
 
         ImageWrapper* wrapper = NewWrapper();
         fixed (byte* bytes = TinyJpeg)
-            Module1.OpenImage((std.eg*)wrapper, bytes, TinyJpeg.Length);
-        Assert.True(Module1.ImagePtrArrow((std.eg*)wrapper) != null);
+            Module1.OpenImage((std.ImageAutoPtr*)wrapper, bytes, TinyJpeg.Length);
+        Assert.True(Module1.ImagePtrArrow((std.ImageAutoPtr*)wrapper) != null);
         Module1.FreeImage((HIMAGE__*)wrapper);
 
         Module1.FreeImage(null);
@@ -35,7 +35,7 @@ public unsafe class ImageTests
     [Fact]
     public void BytesThatAreNoImageGiveANullImage()
     {
-        std.eg image;
+        std.ImageAutoPtr image;
         fixed (byte* bytes = new byte[] { 1, 2, 3, 4 })
             Module1.OpenImage(&image, bytes, 4);
         Assert.True(Module1.ImagePtrGet(&image) == null);

@@ -6,18 +6,18 @@ public unsafe class StreamTests
 {
     // The basic_ios of an ostream lies at the offset that the second int of its virtual-base table
     // gives; the runtime stand-in keeps state, flags and width at the start of it.
-    static std.ft* Ios(std.ee* os) => (std.ft*)((byte*)os + *((int*)*(long*)os + 1));
+    static std.ios* Ios(std.ostream* os) => (std.ios*)((byte*)os + *((int*)*(long*)os + 1));
 
-    static string Write(string text, int size, long width, bool left, out std.ft ios)
+    static string Write(string text, int size, long width, bool left, out std.ios ios)
     {
         var buffer = stackalloc sbyte[size];
-        std.gb sb;
-        std.ee os;
+        std.streambuf sb;
+        std.ostream os;
         Module1.ConstructStreambuf(&sb);
         Module1.StreambufSetp(&sb, buffer, buffer, buffer + size);
         Module1.ConstructOstream(&os, &sb, false, 1);
         std.ios_base* iosBase = (std.ios_base*)Ios(&os);
-        Module1.IosBasePrecision(iosBase, width);
+        Module1.IosBaseWidth(iosBase, width);
         if (left)
             *((int*)iosBase + 1) |= 0x40;
 
@@ -40,12 +40,12 @@ public unsafe class StreamTests
     [Fact]
     public void StringsAreWrittenToTheStreamPaddedToItsWidth()
     {
-        Assert.Equal("abc", Write("abc", 16, 0, false, out std.ft ios));
-        Assert.True(Module1.IosBaseTest1((std.ios_base*)&ios));
+        Assert.Equal("abc", Write("abc", 16, 0, false, out std.ios ios));
+        Assert.True(Module1.IosBaseGood((std.ios_base*)&ios));
 
         Assert.Equal("     abc", Write("abc", 16, 8, false, out ios));
-        Assert.Equal(0, Module1.IosBasePrecision((std.ios_base*)&ios));
-        Assert.True(Module1.IosBaseTest1((std.ios_base*)&ios));
+        Assert.Equal(0, Module1.IosBaseWidth((std.ios_base*)&ios));
+        Assert.True(Module1.IosBaseGood((std.ios_base*)&ios));
 
         Assert.Equal("abc     ", Write("abc", 16, 8, true, out ios));
         Assert.Equal("abcdef", Write("abcdef", 16, 4, false, out ios));
@@ -54,11 +54,11 @@ public unsafe class StreamTests
     [Fact]
     public void AFullBufferMakesTheStreamBad()
     {
-        Assert.Equal("ab", Write("abc", 2, 0, false, out std.ft ios));
-        Assert.False(Module1.IosBaseTest1((std.ios_base*)&ios));
+        Assert.Equal("ab", Write("abc", 2, 0, false, out std.ios ios));
+        Assert.False(Module1.IosBaseGood((std.ios_base*)&ios));
 
         Assert.Equal("  ", Write("abc", 2, 6, false, out ios));
-        Assert.False(Module1.IosBaseTest1((std.ios_base*)&ios));
-        Assert.Equal(0, Module1.IosBasePrecision((std.ios_base*)&ios));
+        Assert.False(Module1.IosBaseGood((std.ios_base*)&ios));
+        Assert.Equal(0, Module1.IosBaseWidth((std.ios_base*)&ios));
     }
 }
