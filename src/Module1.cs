@@ -981,7 +981,7 @@ internal partial class Module1
             ImageWrapper* image = (ImageWrapper*)img;
             if (image != null)
             {
-                // Flag bit 1 asks DeleteImageWrapper to free the 8-byte wrapper itself after its
+                // Flag 1 asks DeleteImageWrapper to free the 8-byte wrapper itself after its
                 // destructor has run.
                 DeleteImageWrapper(image, 0x00000001u);
             }
@@ -1221,7 +1221,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The string's first 32 bytes are either an inline buffer or a heap pointer. WideStringIsLarge
+    /// The string's first 16 bytes are either an inline buffer or a heap pointer. WideStringIsLarge
     /// reports the heap case, and only then is the first 8 bytes followed to the data.
     /// </summary>
     internal static unsafe char* WideStringPtr(std.gs* __this)
@@ -4341,7 +4341,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal unsafe static int KeepAliveCookie(void* cookie)
     {
-        GC.KeepAlive((object)int.MaxValue);
+        GC.KeepAlive(int.MaxValue);
         return 0;
     }
 
