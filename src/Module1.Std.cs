@@ -1265,18 +1265,18 @@ internal partial class Module1
     /// <summary>
     /// begin() of the ExifData list: the node after the head node.
     /// </summary>
-    internal static unsafe std.bu* ExifListBegin(std.em* __this, std.bu* R_0)
+    internal static unsafe std.bu* ExifListBegin(std.ExifdatumList* __this, std.bu* R_0)
     {
-        ConstructExifIterator(R_0, (std.gk*)*(long*)*(long*)__this, ExifListAddress((std.gl*)__this));
+        ConstructExifIterator(R_0, (std.ExifdatumListNode*)*(long*)*(long*)__this, ExifListAddress((std.ExifdatumListVal*)__this));
         return R_0;
     }
 
     /// <summary>
     /// end() of the IptcData vector: its last pointer, the second 8 bytes.
     /// </summary>
-    internal static unsafe std.bt* IptcVectorEnd(std.OpaqueBlock24C* __this, std.bt* R_0)
+    internal static unsafe std.bt* IptcVectorEnd(std.IptcdatumVector* __this, std.bt* R_0)
     {
-        ConstructIptcIterator(R_0, (Exiv2.Iptcdatum*)*((long*)__this + 1), (std._Container_base0*)IptcVectorAddress((std.hu*)__this));
+        ConstructIptcIterator(R_0, (Exiv2.Iptcdatum*)*((long*)__this + 1), (std._Container_base0*)IptcVectorAddress((std.IptcdatumVectorVal*)__this));
         return R_0;
     }
 

@@ -918,25 +918,25 @@ internal partial class Module1
 
     internal static unsafe std.bu* ExifBegin(Exiv2.ExifData* __this, std.bu* R_0)
     {
-        ExifListBegin((std.em*)__this, R_0);
+        ExifListBegin((std.ExifdatumList*)__this, R_0);
         return R_0;
     }
 
     internal static unsafe std.bu* ExifEnd(Exiv2.ExifData* __this, std.bu* R_0)
     {
-        ExifListEnd((std.em*)__this, R_0);
+        ExifListEnd((std.ExifdatumList*)__this, R_0);
         return R_0;
     }
 
     internal static unsafe std.bt* IptcBegin(Exiv2.IptcData* __this, std.bt* R_0)
     {
-        IptcVectorBegin((std.OpaqueBlock24C*)__this, R_0);
+        IptcVectorBegin((std.IptcdatumVector*)__this, R_0);
         return R_0;
     }
 
     internal static unsafe std.bt* IptcEnd(Exiv2.IptcData* __this, std.bt* R_0)
     {
-        IptcVectorEnd((std.OpaqueBlock24C*)__this, R_0);
+        IptcVectorEnd((std.IptcdatumVector*)__this, R_0);
         return R_0;
     }
 
@@ -1036,9 +1036,9 @@ internal partial class Module1
     /// <summary>
     /// The begin iterator is taken from the vector's first-element pointer, its first 8 bytes.
     /// </summary>
-    internal static unsafe std.bt* IptcVectorBegin(std.OpaqueBlock24C* __this, std.bt* R_0)
+    internal static unsafe std.bt* IptcVectorBegin(std.IptcdatumVector* __this, std.bt* R_0)
     {
-        std.hu* _0 = (std.hu*)__this;
+        std.IptcdatumVectorVal* _0 = (std.IptcdatumVectorVal*)__this;
         ConstructIptcIterator(R_0, (Exiv2.Iptcdatum*)*(long*)_0, (std._Container_base0*)IptcVectorAddress(_0));
         return R_0;
     }
@@ -1063,9 +1063,9 @@ internal partial class Module1
     /// The end iterator is built from the list's head node, which is the first field of the list
     /// object.
     /// </summary>
-    internal static unsafe std.bu* ExifListEnd(std.em* __this, std.bu* R_0)
+    internal static unsafe std.bu* ExifListEnd(std.ExifdatumList* __this, std.bu* R_0)
     {
-        ConstructExifIterator(R_0, (std.gk*)*(long*)__this, ExifListAddress((std.gl*)__this));
+        ConstructExifIterator(R_0, (std.ExifdatumListNode*)*(long*)__this, ExifListAddress((std.ExifdatumListVal*)__this));
         return R_0;
     }
 
@@ -1113,13 +1113,13 @@ internal partial class Module1
         return __this;
     }
 
-    internal static unsafe std.el* ConstructExifListIterator(std.el* __this, std.gk* _Pnode, std.gl* _Plist)
+    internal static unsafe std.el* ConstructExifListIterator(std.el* __this, std.ExifdatumListNode* _Pnode, std.ExifdatumListVal* _Plist)
     {
         ConstructListIterator((std.gx*)__this, _Pnode, _Plist);
         return __this;
     }
 
-    internal static unsafe std.bu* ConstructExifIterator(std.bu* __this, std.gk* _Pnode, std.gl* _Plist)
+    internal static unsafe std.bu* ConstructExifIterator(std.bu* __this, std.ExifdatumListNode* _Pnode, std.ExifdatumListVal* _Plist)
     {
         ConstructExifListIterator((std.el*)__this, _Pnode, _Plist);
         return __this;
@@ -1193,7 +1193,7 @@ internal partial class Module1
         return (Exiv2.Exifdatum*)(*(long*)p0 + 16);
     }
 
-    internal static unsafe std.gx* ConstructListIterator(std.gx* __this, std.gk* _Pnode, std.gl* _Plist)
+    internal static unsafe std.gx* ConstructListIterator(std.gx* __this, std.ExifdatumListNode* _Pnode, std.ExifdatumListVal* _Plist)
     {
         *(long*)__this = (long)_Pnode;
         IteratorBaseAdopt((std._Iterator_base0*)__this, (void*)_Plist);
@@ -1525,7 +1525,7 @@ internal partial class Module1
         return 9223372036854775807;
     }
 
-    internal static unsafe std.hu* IptcVectorAddress(std.hu* _Val)
+    internal static unsafe std.IptcdatumVectorVal* IptcVectorAddress(std.IptcdatumVectorVal* _Val)
     {
         return _Val;
     }
@@ -1545,7 +1545,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.gl* ExifListAddress(std.gl* _Val)
+    internal static unsafe std.ExifdatumListVal* ExifListAddress(std.ExifdatumListVal* _Val)
     {
         return _Val;
     }

@@ -44,7 +44,7 @@ namespace std
     // Vectors (first, last, end pointers): vector<Iptcdatum>, then double, float, int, short,
     // Rational, URational, byte, uint and ushort.
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct OpaqueBlock24C { }
+    internal struct IptcdatumVector { }
 
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct OpaqueBlock24D { }
@@ -75,7 +75,7 @@ namespace std
 
     // _Vector_val of the vectors above, in the same order.
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct hu { }
+    internal struct IptcdatumVectorVal { }
 
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct im { }
@@ -229,13 +229,13 @@ namespace std
     // list<Exifdatum>, its _List_val (head node pointer, size) and a node (next, prev, then the
     // Exifdatum at 16).
     [StructLayout(LayoutKind.Sequential, Size = 16)]
-    internal struct em { }
+    internal struct ExifdatumList { }
 
     [StructLayout(LayoutKind.Sequential, Size = 16)]
-    internal struct gl { }
+    internal struct ExifdatumListVal { }
 
     [StructLayout(LayoutKind.Sequential, Size = 40)]
-    internal struct gk { }
+    internal struct ExifdatumListNode { }
 
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct ej { }
